@@ -44,6 +44,8 @@ namespace Zenravo.Common
         /// </summary>
         static EncodingManager()
         {
+            // Code page 1251 is found only once the code-pages provider is registered.
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             _defaultEncoding = Encoding.UTF8;
             EncodingManager.DefaultCodePage = 1251;
             EncodingManager.InitialDefaultEncoding();

@@ -13,7 +13,7 @@ namespace Zenravo.Common
         /// separator, then retries the raw text with the alternate culture. The flag is false on
         /// failure. With no default culture the alternate one is never tried.
         /// </summary>
-        public static LogicDouble GetLogicDouble(string Value)
+        public static LogicDouble GetLogicDouble(this string Value)
         {
             bool Flag = false;
             double DoubleValue = 0;
@@ -102,7 +102,7 @@ namespace Zenravo.Common
         /// capped at DesiredCapacity. Example: Value 0.05, capacity 3 gives 5→50→500, returning 4
         /// capped to 3. Returns -1 for NaN or a capacity outside 1..12.
         /// </summary>
-        public static int GetDesiredTolerance(double Value, int DesiredCapacity)
+        public static int GetDesiredTolerance(this double Value, int DesiredCapacity)
         {
             if(double.IsNaN(Value) || DesiredCapacity < 1 || DesiredCapacity > 12)
             {

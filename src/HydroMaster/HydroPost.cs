@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Zenravo.Common;
 using Zenravo.Common.StringHandle;
 using Zenravo.Common.DataTypes;
-using Zenravo.Common.Tables;
 
 namespace Zenravo.HydroMaster
 {

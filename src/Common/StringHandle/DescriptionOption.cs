@@ -26,7 +26,11 @@ namespace Zenravo.Common.StringHandle
         /// <summary>
         /// Округление до сотых в емкостной системе
         /// </summary>
-        _Capacity
+        _Capacity,
+        /// <summary>
+        /// Округление до целых
+        /// </summary>
+        _1
     }
 
     /// <summary>
@@ -76,6 +80,10 @@ namespace Zenravo.Common.StringHandle
         /// <summary>
         /// Округление градусов до десятичных, у минут до десятичных, а у секунд - до целых
         /// </summary>
-        XXdXXmXX_XXs
+        XXdXXmXX_XXs,
+        /// <summary>
+        /// Округление градусов до целых
+        /// </summary>
+        _0
     }
 }

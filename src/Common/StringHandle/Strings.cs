@@ -596,7 +596,7 @@ namespace Zenravo.Common.StringHandle
             // Plus forms pad the metres to two digits, e.g. "+05.20".
             if (Round_Remains < 10)
             {
-                if ((PKRepresentation == PicketageRepresentation._PLUS00_PLUS00) ||
+                if ((PKRepresentation == PicketageRepresentation._PK0_PLUS00_00) ||
                     (PKRepresentation == PicketageRepresentation._PLUS00_00))
                 {
                     StringPK = "0" + StringPK;
@@ -636,7 +636,7 @@ namespace Zenravo.Common.StringHandle
                     StringStation = StringPK;
                 }
             }
-            else if (PKRepresentation == PicketageRepresentation._PLUS00_PLUS00)
+            else if (PKRepresentation == PicketageRepresentation._PK0_PLUS00_00)
             {
                 // A value on a whole picket prints as just the picket, e.g. "ПК12".
                 if (StringPK == "00.00")
@@ -880,7 +880,7 @@ namespace Zenravo.Common.StringHandle
 		/// Tolerance 0 to 12 gives that many fixed decimals, anything else gives default
 		/// formatting, and NaN gives an empty string.
 		/// </summary>
-		public static string GetStringFromDouble(double Value, int Tolerance)
+		public static string GetStringFromDouble(this double Value, int Tolerance)
 		{
 			if(double.IsNaN(Value))
 			{
@@ -898,7 +898,7 @@ namespace Zenravo.Common.StringHandle
 				}
 			}
 		}
-		public static string GetStringFromDouble(double Value, string ToleranceFormat)
+		public static string GetStringFromDouble(this double Value, string ToleranceFormat)
 		{
 			if(double.IsNaN(Value))
 			{

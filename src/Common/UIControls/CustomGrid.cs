@@ -504,6 +504,17 @@ namespace Zenravo.Common.UIControls
         }
     }
 
+    /// <summary>
+    /// Button choice for FramedRadioButton.SetBind
+    /// </summary>
+    public enum enumButtons
+    {
+        /// <summary>
+        /// All buttons
+        /// </summary>
+        None = -1
+    }
+
     // моя вариация на тему радиокнопки
     /// <summary>
     /// RadioButton control
@@ -820,6 +831,14 @@ namespace Zenravo.Common.UIControls
                 Content = vstack;           // контент, помещаем стек внутрь объекта фрейма
                 Margin = new Thickness(5);  // маргин для красоты
             }
+        }
+
+        /// <summary>
+        /// Binding of the buttons named by an enumButtons value
+        /// </summary>
+        public void SetBind(string BindingPath, DependencyProperty Property, System.Windows.Data.BindingMode Mode, enumButtons Buttons)
+        {
+            SetBind(BindingPath, Property, Mode, (int)Buttons);
         }
 
         /// <summary>

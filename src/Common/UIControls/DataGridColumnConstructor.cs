@@ -53,7 +53,7 @@ namespace Zenravo.Common.UIControls
         public static DataGridColumn GetColumn(DataGridColumnType Type, string Header, string BindingPath, 
             string BindingForeground, string BindingBackground, 
             string BindingTooltip, string BindingFontWeight,            
-            DataGridLength Width, double MinWidth, bool ReadOnly)
+            DataGridLength Width, double MinWidth, bool ReadOnly = false)
         {
             TextBlock DgColumnHeader = new TextBlock();
             DgColumnHeader.Text = Header;
@@ -208,7 +208,7 @@ namespace Zenravo.Common.UIControls
         /// <param name="ReadOnly">bool flag for disabling user editing</param>
         /// <returns>DataGridColumn</returns>
         public static DataGridColumn GetColumn(DataGridColumnType Type, string Header, string BindingPath,
-            DataGridLength Width, double MinWidth, bool ReadOnly)
+            DataGridLength Width, double MinWidth, bool ReadOnly = false)
         {
             if (Type == DataGridColumnType.CheckBox || Type == DataGridColumnType.ComboBox || Type == DataGridColumnType.Text
                 || Type == DataGridColumnType.Hyperlink)

@@ -103,6 +103,10 @@ namespace Zenravo.Common.UIControls
             Content = TextItem;
         }
 
+        public SomeButton(DialogCloseResult Target) : this(Target, string.Empty)
+        {
+        }
+
         /// <summary>
         /// Apply Enum values to fill name of the button and to set ToolTip
         /// </summary>

@@ -1220,7 +1220,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     QuestionDLG QUERY_EraseRivers_Records = new QuestionDLG(Content, Resource.Text(Resource.Key.Dialog_EraseObservedDataRecords_Title), true);
                     QUERY_EraseRivers_Records.ShowDialog();
 
-                    if (QUERY_EraseRivers_Records.CloseResult == QuestionDLGCloseResult.Answer1)
+                    if (QUERY_EraseRivers_Records.CloseResult == DialogCloseResult.Yes)
                     {
                         // The list is reused to collect what was really removed, so the report
                         // counts rows that were found in the table, not rows that were selected.
@@ -1859,7 +1859,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     QuestionDLG QUERY_ErasePosts_Records = new QuestionDLG(Content, Resource.Text(Resource.Key.Dialog_ErasePosts_Title), true);
                     QUERY_ErasePosts_Records.ShowDialog();
 
-                    if (QUERY_ErasePosts_Records.CloseResult == QuestionDLGCloseResult.Answer1)
+                    if (QUERY_ErasePosts_Records.CloseResult == DialogCloseResult.Yes)
                     {
                         SelectedString = new List<string>();
                         if (PostDataTable != null)
@@ -3401,7 +3401,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                                     Resource.Text(Resource.Key.Dialog_DeleteAllProlongedData_Title),
                                     true);
                                 QUERY_DeleteProlonged.ShowDialog();
-                                if (QUERY_DeleteProlonged.CloseResult == QuestionDLGCloseResult.Answer1)
+                                if (QUERY_DeleteProlonged.CloseResult == DialogCloseResult.Yes)
                                 {                                
                                     for (int j = 0; j < HydroDataBaseInstance.Posts[i].ProlongedData.Count; j++) //цикл по лет
                                     {
@@ -3953,7 +3953,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     QuestionDLG QUERY_EraseRivers_Records = new QuestionDLG(Content, Resource.Text(Resource.Key.Dialog_EraseRivers_Title), true);
                     QUERY_EraseRivers_Records.ShowDialog();
 
-                    if (QUERY_EraseRivers_Records.CloseResult == QuestionDLGCloseResult.Answer1)
+                    if (QUERY_EraseRivers_Records.CloseResult == DialogCloseResult.Yes)
                     {
                         Access = true;
                     }

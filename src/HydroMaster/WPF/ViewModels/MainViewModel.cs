@@ -8,7 +8,6 @@ using System.Windows.Input;
 using Zenravo.Common;
 using Zenravo.Common.StringHandle;
 using Zenravo.Common.UIControls;
-using Zenravo.HydroMaster.WPF.Core;
 using Zenravo.HydroMaster.WPF.Views;
 
 
@@ -557,7 +556,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 			{
 				if (HydroDataBaseItems[SelectedHydroDataBaseIndex].IsChanged)
 				{
-					QuestionDLG dlg = new QuestionDLG(Resource.Text(Resource.Key.Dialog_Confirm_Content1) + HydroDataBaseItems[SelectedHydroDataBaseIndex].Name + Resource.Text(Resource.Key.Dialog_Confirm_Content2) + "\n" + Resource.Text(Resource.Key.Dialog_Confirm_Content3), Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Title_Warning), cancelVisible: true);
+					QuestionDLG dlg = new QuestionDLG(Resource.Text(Resource.Key.Dialog_Confirm_Content1) + HydroDataBaseItems[SelectedHydroDataBaseIndex].Name + Resource.Text(Resource.Key.Dialog_Confirm_Content2) + "\n" + Resource.Text(Resource.Key.Dialog_Confirm_Content3), Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Title_Warning), CancelButton: true);
 					dlg.ShowDialog();
 					if (dlg.CloseResult == DialogCloseResult.OK)
 					{
@@ -629,8 +628,8 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 					{
 						HomeDirectory.SetReadFolder(file.Folder);
 						HomeDirectory.SetSaveFolder(file.Folder);
-						// Exchange files are semicolon-separated and their fields may be quoted.
-						file.Read(file.FullFileName, isQuotation: true, delimiter: ';');
+						// Exchange files are semicolon-separated; empty lines at the end are dropped.
+						file.Read(file.FullFileName, true, ';');
 						if (file.IsRead)
 						{
 							HydroDataBaseItems[SelectedHydroDataBaseIndex].HydroDataBaseInstance.ImportFromHCD(file.Contents, addRiversAndPostsWithInvalidCode, overwriteImportData, overwriteAdditionalTables, importProlongedData, true);

@@ -1,6 +1,5 @@
 using Zenravo.Common.DataTypes;
 using Zenravo.Common.StringHandle;
-using Zenravo.HydroMaster.Calcs;
 using System;
 using System.Windows.Media;
 

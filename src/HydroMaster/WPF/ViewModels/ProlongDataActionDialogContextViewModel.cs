@@ -1,10 +1,6 @@
 using Zenravo.Common;
 using Zenravo.Common.DataTypes;
 using Zenravo.Common.StringHandle;
-using Zenravo.HydroMaster.Common;
-using Zenravo.Interpolation;
-using Zenravo.Prolongation;
-using Zenravo.TimeSeries;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -97,7 +97,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 // derived from the value and Resource.DesiredCapacity. The buffer is overwritten
                 // as a side effect of reading, so any unparsed text left over from editing is
                 // dropped here.
-                _qMonth_01Temp = Strings.GetStringFromDouble(_qMonth_01, Evaluations.GetDesiredTolerance(_qMonth_01, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_01Temp = Strings.GetStringFromDouble(_qMonth_01, Evaluations.GetDesiredTolerance(_qMonth_01, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_01Temp;
             }
 
@@ -144,7 +144,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Same formatting rule as January, applied to the February value.
-                _qMonth_02Temp = Strings.GetStringFromDouble(_qMonth_02, Evaluations.GetDesiredTolerance(_qMonth_02, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_02Temp = Strings.GetStringFromDouble(_qMonth_02, Evaluations.GetDesiredTolerance(_qMonth_02, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_02Temp;
             }
 
@@ -186,7 +186,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the March double outside editing.
-                _qMonth_03Temp = Strings.GetStringFromDouble(_qMonth_03, Evaluations.GetDesiredTolerance(_qMonth_03, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_03Temp = Strings.GetStringFromDouble(_qMonth_03, Evaluations.GetDesiredTolerance(_qMonth_03, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_03Temp;
             }
 
@@ -227,7 +227,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the April double outside editing.
-                _qMonth_04Temp = Strings.GetStringFromDouble(_qMonth_04, Evaluations.GetDesiredTolerance(_qMonth_04, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_04Temp = Strings.GetStringFromDouble(_qMonth_04, Evaluations.GetDesiredTolerance(_qMonth_04, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_04Temp;
             }
 
@@ -268,7 +268,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the May double outside editing.
-                _qMonth_05Temp = Strings.GetStringFromDouble(_qMonth_05, Evaluations.GetDesiredTolerance(_qMonth_05, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_05Temp = Strings.GetStringFromDouble(_qMonth_05, Evaluations.GetDesiredTolerance(_qMonth_05, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_05Temp;
             }
 
@@ -309,7 +309,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the June double outside editing.
-                _qMonth_06Temp = Strings.GetStringFromDouble(_qMonth_06, Evaluations.GetDesiredTolerance(_qMonth_06, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_06Temp = Strings.GetStringFromDouble(_qMonth_06, Evaluations.GetDesiredTolerance(_qMonth_06, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_06Temp;
             }
 
@@ -350,7 +350,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the July double outside editing.
-                _qMonth_07Temp = Strings.GetStringFromDouble(_qMonth_07, Evaluations.GetDesiredTolerance(_qMonth_07, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_07Temp = Strings.GetStringFromDouble(_qMonth_07, Evaluations.GetDesiredTolerance(_qMonth_07, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_07Temp;
             }
 
@@ -391,7 +391,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the August double outside editing.
-                _qMonth_08Temp = Strings.GetStringFromDouble(_qMonth_08, Evaluations.GetDesiredTolerance(_qMonth_08, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_08Temp = Strings.GetStringFromDouble(_qMonth_08, Evaluations.GetDesiredTolerance(_qMonth_08, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_08Temp;
             }
 
@@ -432,7 +432,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the September double outside editing.
-                _qMonth_09Temp = Strings.GetStringFromDouble(_qMonth_09, Evaluations.GetDesiredTolerance(_qMonth_09, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_09Temp = Strings.GetStringFromDouble(_qMonth_09, Evaluations.GetDesiredTolerance(_qMonth_09, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_09Temp;
             }
 
@@ -473,7 +473,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the October double outside editing.
-                _qMonth_10Temp = Strings.GetStringFromDouble(_qMonth_10, Evaluations.GetDesiredTolerance(_qMonth_10, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_10Temp = Strings.GetStringFromDouble(_qMonth_10, Evaluations.GetDesiredTolerance(_qMonth_10, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_10Temp;
             }
 
@@ -514,7 +514,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the November double outside editing.
-                _qMonth_11Temp = Strings.GetStringFromDouble(_qMonth_11, Evaluations.GetDesiredTolerance(_qMonth_11, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_11Temp = Strings.GetStringFromDouble(_qMonth_11, Evaluations.GetDesiredTolerance(_qMonth_11, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_11Temp;
             }
 
@@ -555,7 +555,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
 
                 // Regenerated from the December double outside editing.
-                _qMonth_12Temp = Strings.GetStringFromDouble(_qMonth_12, Evaluations.GetDesiredTolerance(_qMonth_12, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _qMonth_12Temp = Strings.GetStringFromDouble(_qMonth_12, Evaluations.GetDesiredTolerance(_qMonth_12, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _qMonth_12Temp;
             }
 

@@ -206,7 +206,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _areaTotalTemp;
                 }
 
-                _areaTotalTemp = Strings.GetStringFromDouble(_areaTotal, Evaluations.GetDesiredTolerance(_areaTotal, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _areaTotalTemp = Strings.GetStringFromDouble(_areaTotal, Evaluations.GetDesiredTolerance(_areaTotal, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _areaTotalTemp;
             }
 
@@ -248,7 +248,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _areaUSSRTemp;
                 }
 
-                _areaUSSRTemp = Strings.GetStringFromDouble(_areaUSSR, Evaluations.GetDesiredTolerance(_areaUSSR, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _areaUSSRTemp = Strings.GetStringFromDouble(_areaUSSR, Evaluations.GetDesiredTolerance(_areaUSSR, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _areaUSSRTemp;
             }
 
@@ -288,7 +288,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _lengthTotalTemp;
                 }
 
-                _lengthTotalTemp = Strings.GetStringFromDouble(_lengthTotal, Evaluations.GetDesiredTolerance(_lengthTotal, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _lengthTotalTemp = Strings.GetStringFromDouble(_lengthTotal, Evaluations.GetDesiredTolerance(_lengthTotal, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _lengthTotalTemp;
             }
 
@@ -328,7 +328,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _lengthUSSRTemp;
                 }
 
-                _lengthUSSRTemp = Strings.GetStringFromDouble(_lengthUSSR, Evaluations.GetDesiredTolerance(_lengthUSSR, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _lengthUSSRTemp = Strings.GetStringFromDouble(_lengthUSSR, Evaluations.GetDesiredTolerance(_lengthUSSR, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _lengthUSSRTemp;
             }
 
@@ -368,7 +368,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _mouthDistanceTemp;
                 }
 
-                _mouthDistanceTemp = Strings.GetStringFromDouble(_mouthDistance, Evaluations.GetDesiredTolerance(_mouthDistance, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _mouthDistanceTemp = Strings.GetStringFromDouble(_mouthDistance, Evaluations.GetDesiredTolerance(_mouthDistance, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _mouthDistanceTemp;
             }
 
@@ -436,7 +436,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _parentRiverLengthTemp;
                 }
 
-                _parentRiverLengthTemp = Strings.GetStringFromDouble(_parentRiverLength, Evaluations.GetDesiredTolerance(_parentRiverLength, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _parentRiverLengthTemp = Strings.GetStringFromDouble(_parentRiverLength, Evaluations.GetDesiredTolerance(_parentRiverLength, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _parentRiverLengthTemp;
             }
 
@@ -504,7 +504,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                     return _lakeAreaTemp;
                 }
 
-                _lakeAreaTemp = Strings.GetStringFromDouble(_lakeArea, Evaluations.GetDesiredTolerance(_lakeArea, Zenravo.HydroMaster.WPF.Resource.DesiredCapacity));
+                _lakeAreaTemp = Strings.GetStringFromDouble(_lakeArea, Evaluations.GetDesiredTolerance(_lakeArea, Zenravo.HydroMaster.Resource.DesiredCapacity));
                 return _lakeAreaTemp;
             }
 

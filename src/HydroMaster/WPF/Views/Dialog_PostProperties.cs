@@ -371,7 +371,7 @@ namespace Zenravo.HydroMaster.WPF.Views
     /// river combo box. The other boxes use the two class constants.
     /// </summary>
     public Dialog_PostProperties(HydroPost CurrentPost, List<River> CommonRiverList, List<HydroPost> CommonPostList, double RiverMinWidth) {
-      this.Title = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Title);
+      this.Title = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Title);
       // The caller's list is kept by reference, not copied, so the uniqueness check sees that list
       // as it is when OK is pressed.
       _commonPostList = CommonPostList;
@@ -382,85 +382,85 @@ namespace Zenravo.HydroMaster.WPF.Views
         { CurrentPostIndex = i; }
       }
       _currentPost = CurrentPost;
-      itbCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Code), CurrentPost.Code, RiverMinWidth);
-      itbPostName = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_PostName), CurrentPost.PostName, RiverMinWidth);
+      itbCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Code), CurrentPost.Code, RiverMinWidth);
+      itbPostName = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_PostName), CurrentPost.PostName, RiverMinWidth);
       // A NaN value is shown as an empty box. GetDoubleValue turns an empty box back into NaN, so
       // NaN fields round-trip.
       if (Double.IsNaN(CurrentPost.MouthDistance))
-        itbMouthDistance = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_MouthDistance), string.Empty, RiverMinWidth);
-      else itbMouthDistance = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_MouthDistance), Strings.GetStringFromDouble(CurrentPost.MouthDistance), RiverMinWidth);
+        itbMouthDistance = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_MouthDistance), string.Empty, RiverMinWidth);
+      else itbMouthDistance = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_MouthDistance), Strings.GetStringFromDouble(CurrentPost.MouthDistance), RiverMinWidth);
       if (Double.IsNaN(CurrentPost.SourceDistance))
-        itbSourceDistance = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_SourceDistance), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbSourceDistance = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_SourceDistance), Strings.GetStringFromDouble(CurrentPost.SourceDistance), MAX_TEXTBOX_WIDTH);
+        itbSourceDistance = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_SourceDistance), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbSourceDistance = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_SourceDistance), Strings.GetStringFromDouble(CurrentPost.SourceDistance), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.Latitude))
-        itbLatitude = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Latitude), string.Empty, RiverMinWidth);
-      else itbLatitude = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Latitude), Strings.GetStringFromDouble(CurrentPost.Latitude), RiverMinWidth);
+        itbLatitude = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Latitude), string.Empty, RiverMinWidth);
+      else itbLatitude = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Latitude), Strings.GetStringFromDouble(CurrentPost.Latitude), RiverMinWidth);
       if (Double.IsNaN(CurrentPost.Longitude))
-        itbLongitude = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Longitude), string.Empty, RiverMinWidth);
-      else itbLongitude = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Longitude), Strings.GetStringFromDouble(CurrentPost.Longitude), RiverMinWidth);
-      itbTerritoryCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_TerritoryCode), CurrentPost.TerritoryCode, MAX_UGMS_COMBOBOX_WIDTH);
-      itbLandscapeZoneCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_LandscapeZoneCode), CurrentPost.LandscapeZoneCode, MAX_UGMS_COMBOBOX_WIDTH);
+        itbLongitude = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Longitude), string.Empty, RiverMinWidth);
+      else itbLongitude = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Longitude), Strings.GetStringFromDouble(CurrentPost.Longitude), RiverMinWidth);
+      itbTerritoryCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_TerritoryCode), CurrentPost.TerritoryCode, MAX_UGMS_COMBOBOX_WIDTH);
+      itbLandscapeZoneCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_LandscapeZoneCode), CurrentPost.LandscapeZoneCode, MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.DrainageArea))
-        itbDrainageArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainageArea), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbDrainageArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainageArea), Strings.GetStringFromDouble(CurrentPost.DrainageArea), MAX_UGMS_COMBOBOX_WIDTH);
+        itbDrainageArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainageArea), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbDrainageArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainageArea), Strings.GetStringFromDouble(CurrentPost.DrainageArea), MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.NullHeight))
-        itbNullHeight = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_NullHeight), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbNullHeight = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_NullHeight), Strings.GetStringFromDouble(CurrentPost.NullHeight), MAX_UGMS_COMBOBOX_WIDTH);
+        itbNullHeight = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_NullHeight), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbNullHeight = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_NullHeight), Strings.GetStringFromDouble(CurrentPost.NullHeight), MAX_UGMS_COMBOBOX_WIDTH);
       // The dates are formatted with the same DateManipulator format that GetDateValue parses.
-      itbOpenDate = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_OpenDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.OpenDate), RiverMinWidth);
-      itbCloseDate = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_CloseDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.CloseDate), RiverMinWidth);
-      itbReopeningDate = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ReopeningDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.ReopeningDate), RiverMinWidth);
-      itbAdmCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AdmCode), Strings.GetStringFromInteger(CurrentPost.AdmCode, true), MAX_UGMS_COMBOBOX_WIDTH);
-      itbCategoryCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_CategoryCode), CurrentPost.CategoryCode, MAX_UGMS_COMBOBOX_WIDTH);
-      itbTypeCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_TypeCode), CurrentPost.TypeCode, MAX_UGMS_COMBOBOX_WIDTH);
-      itbDepartmentCode = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DepartmentCode), CurrentPost.DepartmentCode, MAX_UGMS_COMBOBOX_WIDTH);
-      itbDepartmentName = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DepartmentName), CurrentPost.DepartmentName, MAX_UGMS_COMBOBOX_WIDTH);
+      itbOpenDate = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_OpenDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.OpenDate), RiverMinWidth);
+      itbCloseDate = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_CloseDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.CloseDate), RiverMinWidth);
+      itbReopeningDate = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ReopeningDate), DateManipulator.GetYearAndMonthAndDayFromDate(CurrentPost.ReopeningDate), RiverMinWidth);
+      itbAdmCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AdmCode), Strings.GetStringFromInteger(CurrentPost.AdmCode, true), MAX_UGMS_COMBOBOX_WIDTH);
+      itbCategoryCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_CategoryCode), CurrentPost.CategoryCode, MAX_UGMS_COMBOBOX_WIDTH);
+      itbTypeCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_TypeCode), CurrentPost.TypeCode, MAX_UGMS_COMBOBOX_WIDTH);
+      itbDepartmentCode = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DepartmentCode), CurrentPost.DepartmentCode, MAX_UGMS_COMBOBOX_WIDTH);
+      itbDepartmentName = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DepartmentName), CurrentPost.DepartmentName, MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.AverageWatershedHeight))
-        itbAverageWatershedHeight = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageWatershedHeight), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbAverageWatershedHeight = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageWatershedHeight), Strings.GetStringFromDouble(CurrentPost.AverageWatershedHeight), MAX_UGMS_COMBOBOX_WIDTH);
+        itbAverageWatershedHeight = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageWatershedHeight), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbAverageWatershedHeight = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageWatershedHeight), Strings.GetStringFromDouble(CurrentPost.AverageWatershedHeight), MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.AverageWatershedSlope))
-        itbAverageWatershedSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageWatershedSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbAverageWatershedSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageWatershedSlope), Strings.GetStringFromDouble(CurrentPost.AverageWatershedSlope), MAX_UGMS_COMBOBOX_WIDTH);
+        itbAverageWatershedSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageWatershedSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbAverageWatershedSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageWatershedSlope), Strings.GetStringFromDouble(CurrentPost.AverageWatershedSlope), MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.RiverBedNetworkDensity))
-        itbRiverBedNetworkDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_RiverBedNetworkDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbRiverBedNetworkDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_RiverBedNetworkDensity), Strings.GetStringFromDouble(CurrentPost.RiverBedNetworkDensity), MAX_TEXTBOX_WIDTH);
+        itbRiverBedNetworkDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_RiverBedNetworkDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbRiverBedNetworkDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_RiverBedNetworkDensity), Strings.GetStringFromDouble(CurrentPost.RiverBedNetworkDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.LakeDensity))
-        itbLakeDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_LakeDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbLakeDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_LakeDensity), Strings.GetStringFromDouble(CurrentPost.LakeDensity), MAX_TEXTBOX_WIDTH);
+        itbLakeDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_LakeDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbLakeDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_LakeDensity), Strings.GetStringFromDouble(CurrentPost.LakeDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.WetlandDensity))
-        itbWetlandDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_WetlandDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbWetlandDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_WetlandDensity), Strings.GetStringFromDouble(CurrentPost.WetlandDensity), MAX_TEXTBOX_WIDTH);
+        itbWetlandDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_WetlandDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbWetlandDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_WetlandDensity), Strings.GetStringFromDouble(CurrentPost.WetlandDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.ForestDensity))
-        itbForestDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ForestDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbForestDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ForestDensity), Strings.GetStringFromDouble(CurrentPost.ForestDensity), MAX_TEXTBOX_WIDTH);
+        itbForestDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ForestDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbForestDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ForestDensity), Strings.GetStringFromDouble(CurrentPost.ForestDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.ArableDensity))
-        itbArableDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ArableDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbArableDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ArableDensity), Strings.GetStringFromDouble(CurrentPost.ArableDensity), MAX_TEXTBOX_WIDTH);
+        itbArableDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ArableDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbArableDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ArableDensity), Strings.GetStringFromDouble(CurrentPost.ArableDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.GlaciationDensity))
-        itbGlaciationDensity  = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_GlaciationDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbGlaciationDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_GlaciationDensity), Strings.GetStringFromDouble(CurrentPost.GlaciationDensity), MAX_TEXTBOX_WIDTH);
+        itbGlaciationDensity  = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_GlaciationDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbGlaciationDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_GlaciationDensity), Strings.GetStringFromDouble(CurrentPost.GlaciationDensity), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.DrainLandArea))
-        itbDrainLandArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainLandArea), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbDrainLandArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainLandArea), Strings.GetStringFromDouble(CurrentPost.DrainLandArea), MAX_TEXTBOX_WIDTH);
+        itbDrainLandArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainLandArea), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbDrainLandArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainLandArea), Strings.GetStringFromDouble(CurrentPost.DrainLandArea), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.DrainForestArea))
-        itbDrainForestArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainForestArea), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbDrainForestArea = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_DrainForestArea), Strings.GetStringFromDouble(CurrentPost.DrainForestArea), MAX_TEXTBOX_WIDTH);
+        itbDrainForestArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainForestArea), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbDrainForestArea = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_DrainForestArea), Strings.GetStringFromDouble(CurrentPost.DrainForestArea), MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.TundraDensity))
-        itbTundraDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_TundraDensity), string.Empty, MAX_TEXTBOX_WIDTH);
-      else itbTundraDensity = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_TundraDensity), Strings.GetStringFromDouble(CurrentPost.TundraDensity),MAX_TEXTBOX_WIDTH);
+        itbTundraDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_TundraDensity), string.Empty, MAX_TEXTBOX_WIDTH);
+      else itbTundraDensity = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_TundraDensity), Strings.GetStringFromDouble(CurrentPost.TundraDensity),MAX_TEXTBOX_WIDTH);
       // ArableDetectYear is formatted with GetStringFromInteger with its second argument set to
       // true, like AdmCode.
-      itbArableDetectYear = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_ArableDetectYear), Strings.GetStringFromInteger(CurrentPost.ArableDetectYear,true),MAX_TEXTBOX_WIDTH);
+      itbArableDetectYear = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_ArableDetectYear), Strings.GetStringFromInteger(CurrentPost.ArableDetectYear,true),MAX_TEXTBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.AverageRiverSlope))
-        itbAverageRiverSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageRiverSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbAverageRiverSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_AverageRiverSlope), Strings.GetStringFromDouble(CurrentPost.AverageRiverSlope), MAX_UGMS_COMBOBOX_WIDTH);
+        itbAverageRiverSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageRiverSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbAverageRiverSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_AverageRiverSlope), Strings.GetStringFromDouble(CurrentPost.AverageRiverSlope), MAX_UGMS_COMBOBOX_WIDTH);
       if (Double.IsNaN(CurrentPost.WeightedRiverSlope))
-        itbWeightedRiverSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_WeightedRiverSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
-      else itbWeightedRiverSlope = new InputTextBox(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_WeightedRiverSlope), Strings.GetStringFromDouble(CurrentPost.WeightedRiverSlope), MAX_UGMS_COMBOBOX_WIDTH);
+        itbWeightedRiverSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_WeightedRiverSlope), string.Empty, MAX_UGMS_COMBOBOX_WIDTH);
+      else itbWeightedRiverSlope = new InputTextBox(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_WeightedRiverSlope), Strings.GetStringFromDouble(CurrentPost.WeightedRiverSlope), MAX_UGMS_COMBOBOX_WIDTH);
       // This placeholder keeps RiverCodes aligned with the combo box items. Item 0 is "no owner",
       // so RiverCodes[i] is always the code for item i.
       RiverCodes.Add(string.Empty);
-      OwnerRiverList.Add(Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_SelectOwnerRiver_NoOwner));
+      OwnerRiverList.Add(Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_SelectOwnerRiver_NoOwner));
       // Numbering starts at 1 because index 0 is taken by the "no owner" entry added just above.
       int CurrentIndex = 1;
       int OwnerRiverIndex = -1;
@@ -495,9 +495,9 @@ namespace Zenravo.HydroMaster.WPF.Views
       int UGMSCodeIndex = 0;
       // UGMSCodes and UGMSCodeList are filled in the same pass, so a combo box index maps directly
       // to a key. Both follow the dictionary's enumeration order.
-      foreach (KeyValuePair<int, Zenravo.HydroMaster.WPF.Resource.Key> AnyPair in HydroDictionaries.UGMSCode) {        
+      foreach (KeyValuePair<int, Zenravo.HydroMaster.Resource.Key> AnyPair in HydroDictionaries.UGMSCode) {        
           UGMSCodes.Add(AnyPair.Key);
-          UGMSCodeList.Add(AnyPair.Key.ToString() + "  " + Zenravo.HydroMaster.WPF.Resource.Text(AnyPair.Value));
+          UGMSCodeList.Add(AnyPair.Key.ToString() + "  " + Zenravo.HydroMaster.Resource.Text(AnyPair.Value));
           if (CurrentPost.UGMSCode==AnyPair.Key) UGMSCodeIndex=CurrentIndex;
           CurrentIndex++;
       }
@@ -513,10 +513,10 @@ namespace Zenravo.HydroMaster.WPF.Views
       // As with UGMS, an unknown height system code falls back to the first dictionary entry, and
       // saving stores that entry's key.
       int HeightSystemCodeIndex = 0;
-      foreach (KeyValuePair<int, Zenravo.HydroMaster.WPF.Resource.Key> AnyPair in HydroDictionaries.HeightSystemCode)
+      foreach (KeyValuePair<int, Zenravo.HydroMaster.Resource.Key> AnyPair in HydroDictionaries.HeightSystemCode)
       {
         HeightSystemCodes.Add(AnyPair.Key);
-        HeightSystemList.Add(AnyPair.Key.ToString() + "  " + Zenravo.HydroMaster.WPF.Resource.Text(AnyPair.Value));
+        HeightSystemList.Add(AnyPair.Key.ToString() + "  " + Zenravo.HydroMaster.Resource.Text(AnyPair.Value));
         if (CurrentPost.HeightSystemCode == AnyPair.Key) HeightSystemCodeIndex = CurrentIndex;
         CurrentIndex++;
       }
@@ -531,7 +531,7 @@ namespace Zenravo.HydroMaster.WPF.Views
       tcPostProperties = new TabControl();
       TabItem tiCommon = new TabItem();
       TextBlock tbCommon = new TextBlock();
-      tbCommon.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Tab_Common);
+      tbCommon.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Tab_Common);
       tiCommon.Header = tbCommon;
       // The grid must provide as many rows as the highest row index used below plus one. Here that
       // is 8 rows, 0 to 7, in one column.
@@ -544,7 +544,7 @@ namespace Zenravo.HydroMaster.WPF.Views
       Grid.SetColumn(itbCode, 0);
       HorizontalPanel hpOwnerRiver = new HorizontalPanel(2);
       TextBlock tbOwnerName = new TextBlock();
-      tbOwnerName.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_OwnerCode);
+      tbOwnerName.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_OwnerCode);
       hpOwnerRiver.Fill(tbOwnerName, 0);
       hpOwnerRiver.Fill(cbOwnerRivers, 1);
       cbOwnerRivers.HorizontalAlignment = HorizontalAlignment.Right;
@@ -572,7 +572,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 
       TabItem tiAdm = new TabItem();
       TextBlock tbAdm = new TextBlock();
-      tbAdm.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Tab_Adm);
+      tbAdm.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Tab_Adm);
       tiAdm.Header = tbAdm;
       // The administrative tab uses six rows, 0 to 5.
       ConfiguredGrid gridAdm = new ConfiguredGrid(1, 6);
@@ -581,7 +581,7 @@ namespace Zenravo.HydroMaster.WPF.Views
       Grid.SetColumn(itbAdmCode, 0);
       HorizontalPanel hpUGMSCode = new HorizontalPanel(2);
       TextBlock tbUGMSCode = new TextBlock();
-      tbUGMSCode.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_UGMSCode);
+      tbUGMSCode.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_UGMSCode);
       hpUGMSCode.Fill(tbUGMSCode, 0);
       hpUGMSCode.Fill(cbUGMSCode, 1);
       cbUGMSCode.HorizontalAlignment = HorizontalAlignment.Right;
@@ -605,7 +605,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 
       TabItem tiNatureProperties = new TabItem();
       TextBlock tbNatureProperties = new TextBlock();
-      tbNatureProperties.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Tab_NatureProperties);
+      tbNatureProperties.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Tab_NatureProperties);
       tiNatureProperties.Header = tbNatureProperties;
       // The nature tab uses nine rows, 0 to 8. The height system combo box sits on the last row.
       ConfiguredGrid gridNatureProperties = new ConfiguredGrid(1, 9);
@@ -635,7 +635,7 @@ namespace Zenravo.HydroMaster.WPF.Views
       Grid.SetColumn(itbNullHeight, 0);
       HorizontalPanel hpHeightSystemCode = new HorizontalPanel(2);
       TextBlock tbHeightSystemCode = new TextBlock();
-      tbHeightSystemCode.Text = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_HeightSystemCode);
+      tbHeightSystemCode.Text = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_HeightSystemCode);
       hpHeightSystemCode.Fill(tbHeightSystemCode, 0);
       hpHeightSystemCode.Fill(cbHeightSystem, 1);
       cbHeightSystem.HorizontalAlignment = HorizontalAlignment.Right;
@@ -648,7 +648,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 
       TabItem tiAreaDistribution = new TabItem();
       TextBlock tbAreaDistribution = new TextBlock();
-      tbAreaDistribution.Text= Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Dialog_PostProperties_Tab_AreaDistribution);
+      tbAreaDistribution.Text= Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Dialog_PostProperties_Tab_AreaDistribution);
       tiAreaDistribution.Header = tbAreaDistribution;
       // This grid has two columns of five rows. Rows 0 to 4 are filled in both columns.
       ConfiguredGrid gridAreaDistribution = new ConfiguredGrid(2,5);
@@ -711,61 +711,61 @@ namespace Zenravo.HydroMaster.WPF.Views
       // The uniqueness check comes after the format check, because IsPostCodeUnique also returns
       // false for a malformed code and would otherwise show the wrong message.
       if (!GetPostCode.Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectPostCode); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectPostCode); }
       else if (!IsPostCodeUnique)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_PostCodeAlreadyExists); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_PostCodeAlreadyExists); }
       else if (!GetTerritoryCode.Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectTerritoryCode); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectTerritoryCode); }
       else if (!GetLandscapeZoneCode.Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectLandscapeZoneCode); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectLandscapeZoneCode); }
       else if (!GetAdmCode.Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectAdmCode); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectAdmCode); }
       else if (!GetDateValue(itbOpenDate.GetText).HasValue)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectDateOpen); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectDateOpen); }
       else if (!GetDateValue(itbCloseDate.GetText).HasValue)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectDateClose); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectDateClose); }
       else if (!GetDateValue(itbReopeningDate.GetText).HasValue)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectDateReopening); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectDateReopening); }
       else if (!GetArableDetectYear.Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_IncorrectDateArableDetect); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_IncorrectDateArableDetect); }
       else if (!GetDoubleValue(itbMouthDistance.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_MouthDistance); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_MouthDistance); }
       else if (!GetDoubleValue(itbSourceDistance.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_SourceDistance); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_SourceDistance); }
       else if (!GetDoubleValue(itbLatitude.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_Latitude); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_Latitude); }
       else if (!GetDoubleValue(itbLongitude.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_Longitude); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_Longitude); }
       else if (!GetDoubleValue(itbDrainageArea.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_AreaTotal); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_AreaTotal); }
       else if (!GetDoubleValue(itbNullHeight.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_NullHeight); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_NullHeight); }
       else if (!GetDoubleValue(itbAverageWatershedHeight.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_AverageWatershedHeight); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_AverageWatershedHeight); }
       else if (!GetDoubleValue(itbAverageWatershedSlope.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_AverageWatershedSlope); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_AverageWatershedSlope); }
       else if (!GetDoubleValue(itbAverageRiverSlope.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_AverageRiverSlope); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_AverageRiverSlope); }
       else if (!GetDoubleValue(itbWeightedRiverSlope.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_WeightedRiverSlope); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_WeightedRiverSlope); }
       else if (!GetDoubleValue(itbRiverBedNetworkDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_RiverBedNetworkDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_RiverBedNetworkDensity); }
       else if (!GetDoubleValue(itbLakeDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_LakeDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_LakeDensity); }
       else if (!GetDoubleValue(itbWetlandDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_WetlandDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_WetlandDensity); }
       else if (!GetDoubleValue(itbForestDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_ForestDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_ForestDensity); }
       else if (!GetDoubleValue(itbTundraDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_TundraDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_TundraDensity); }
       else if (!GetDoubleValue(itbGlaciationDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_GlaciationDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_GlaciationDensity); }
       else if (!GetDoubleValue(itbArableDensity.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_ArableDensity); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_ArableDensity); }
       else if (!GetDoubleValue(itbDrainLandArea.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_DrainLandArea); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_DrainLandArea); }
       else if (!GetDoubleValue(itbDrainForestArea.GetText).Flag)
-      { Message = Zenravo.HydroMaster.WPF.Resource.Text(Zenravo.HydroMaster.WPF.Resource.Key.Message_UnableConvertValue_DrainForestArea); }
+      { Message = Zenravo.HydroMaster.Resource.Text(Zenravo.HydroMaster.Resource.Key.Message_UnableConvertValue_DrainForestArea); }
 
       // The dialog closes only when every check passed. After an error it stays open with the
       // user's entries intact.

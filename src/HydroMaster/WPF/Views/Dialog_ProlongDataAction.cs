@@ -372,9 +372,9 @@ namespace Zenravo.HydroMaster.WPF.Views
       Dialog.ShowDialog();
       if (Dialog.CloseResult == DialogCloseResult.OK)
       {
-        this.HydroDataBase.HydroDataBaseInstance.MinR = (Double)Dialog.GetMinR;
-        this.HydroDataBase.HydroDataBaseInstance.MinCommonPeriod = (Int32)Dialog.GetMinCommonPeriod;
-        this.HydroDataBase.HydroDataBaseInstance.MaxRelativeError = (Double)Dialog.GetMaxRelativeError;
+        this.HydroDataBase.HydroDataBaseInstance.MinR = Dialog.GetMinR.Value;
+        this.HydroDataBase.HydroDataBaseInstance.MinCommonPeriod = Dialog.GetMinCommonPeriod.Value;
+        this.HydroDataBase.HydroDataBaseInstance.MaxRelativeError = Dialog.GetMaxRelativeError.Value;
         this.HydroDataBase.HydroDataBaseInstance.CheckUpSettings();
         this.MinR = this.HydroDataBase.HydroDataBaseInstance.MinR;
         this.MinCommonPeriod = this.HydroDataBase.HydroDataBaseInstance.MinCommonPeriod;
@@ -1106,7 +1106,7 @@ namespace Zenravo.HydroMaster.WPF.Views
             MaxYear.ToString() + Resource.Text(Resource.Key.Dialog_RewriteProlongedData_Content5) + SetBackedValuesCount.ToString() + Resource.Text(Resource.Key.Dialog_RewriteProlongedData_Content6),
             Resource.Text(Resource.Key.Dialog_RewriteProlongedData_Title), false);
           qdialog.ShowDialog();
-          SaveConfirmed = qdialog.CloseResult == QuestionDLG.DialogResult.OK;
+          SaveConfirmed = qdialog.CloseResult == DialogCloseResult.Yes;
         }
         if (SaveConfirmed)
         {

@@ -8,7 +8,6 @@ using Zenravo.Common.DataTypes;
 using Zenravo.Common.UIControls;
 using Zenravo.Common.StringHandle;
 using Zenravo.HydroMaster.WPF.ViewModels;
-using Zenravo.HydroMaster.DataModel;
 
 
 namespace Zenravo.HydroMaster.WPF.Views

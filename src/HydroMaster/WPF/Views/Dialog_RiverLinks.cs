@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using Zenravo.HydroMaster.DataModel;
 using Zenravo.Common.UIControls;
 using Zenravo.Common;
 
