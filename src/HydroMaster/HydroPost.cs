@@ -1653,7 +1653,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.IceThicknessMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].IceThicknessMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].IceThicknessMax.Value)) ProlongedData[ExistingDataSerieIndex].IceThicknessMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальный уровень периода осеннего ледохода, см") //Максимальный уровень периода осеннего ледохода
             {
@@ -1664,7 +1664,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelAutumnIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Минимальный уровень периода осеннего ледохода, см") //Минимальный уровень периода осеннего ледохода
             {
@@ -1675,7 +1675,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelAutumnIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMin.Value)) ProlongedData[ExistingDataSerieIndex].LevelAutumnIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальный уровень периода ледостава, см") //Максимальный уровень периода ледостава
             {
@@ -1686,7 +1686,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelGlaciationMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelGlaciationMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelGlaciationMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelGlaciationMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Минимальный уровень периода ледостава, см") //Минимальный уровень периода ледостава
             {
@@ -1697,7 +1697,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelGlaciationMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelGlaciationMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelGlaciationMin.Value)) ProlongedData[ExistingDataSerieIndex].LevelGlaciationMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Уровень высокой подвижки льда") //Уровень высокой подвижки льда
             {
@@ -1708,7 +1708,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelIceHigh = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelIceHigh = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelIceHigh.Value)) ProlongedData[ExistingDataSerieIndex].LevelIceHigh = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Уровень низкой подвижки льда") //Уровень низкой подвижки льда
             {
@@ -1719,7 +1719,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelIceLow = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelIceLow = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelIceLow.Value)) ProlongedData[ExistingDataSerieIndex].LevelIceLow = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальный уровень периода открытого русла, см") //Максимальный уровень периода открытого русла
             {
@@ -1730,7 +1730,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelOpenWaterMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Минимальный уровень периода открытого русла, см") //Минимальный уровень периода открытого русла
             {
@@ -1741,7 +1741,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelOpenWaterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMin.Value)) ProlongedData[ExistingDataSerieIndex].LevelOpenWaterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальный уровень периода весеннего ледохода, см") //Максимальный уровень периода весеннего ледохода
             {
@@ -1752,7 +1752,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelSpringIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Минимальный уровень периода весеннего ледохода, см") //Минимальный уровень периода весеннего ледохода
             {
@@ -1763,7 +1763,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelSpringIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMin.Value)) ProlongedData[ExistingDataSerieIndex].LevelSpringIceDriftMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднегодовые уровни") //Среднегодовые уровни
             {
@@ -1774,7 +1774,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelYearAverage.Value)) ProlongedData[ExistingDataSerieIndex].LevelYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные в году уровни") //Максимальные в году уровни
             {
@@ -1785,7 +1785,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelYearMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные в году уровни (дубликат)") //Максимальные в году уровни (дубликат)
             {
@@ -1796,7 +1796,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true && double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelYearMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelYearMax.Value)) ProlongedData[ExistingDataSerieIndex].LevelYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Минимальные в году уровни") //Минимальные в году уровни
             {
@@ -1807,7 +1807,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.LevelYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].LevelYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].LevelYearMin.Value)) ProlongedData[ExistingDataSerieIndex].LevelYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший 30-суточный расход за летнюю межень") //Наименьший 30-суточный расход за летнюю межень
             {
@@ -1818,7 +1818,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.Q30DaysSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].Q30DaysSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].Q30DaysSummerMin.Value)) ProlongedData[ExistingDataSerieIndex].Q30DaysSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший 30-суточный расход за зимнюю межень") //Наименьший 30-суточный расход за зимнюю межень
             {
@@ -1829,7 +1829,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.Q30DaysWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].Q30DaysWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].Q30DaysWinterMin.Value)) ProlongedData[ExistingDataSerieIndex].Q30DaysWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший 30-суточный расход за год") //Наименьший 30-суточный расход за год
             {
@@ -1840,7 +1840,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.Q30DaysYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].Q30DaysYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].Q30DaysYearMin.Value)) ProlongedData[ExistingDataSerieIndex].Q30DaysYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход за летнюю межень") //Наименьший срочный расход за летнюю межень
             {
@@ -1851,7 +1851,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentSummerMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход за летнюю межень (дубликат)") //Наименьший срочный расход за летнюю межень (дубликат)
             {
@@ -1862,7 +1862,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true && double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentSummerMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentSummerMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentSummerMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход за зимнюю межень") //Наименьший срочный расход за зимнюю межень
             {
@@ -1873,7 +1873,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentWinterMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход за зимнюю межень (дубликат)") //Наименьший срочный расход за зимнюю межень (дубликат)
             {
@@ -1884,7 +1884,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true && double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentWinterMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentWinterMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentWinterMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные срочные расходы воды") //Максимальные срочные расходы воды
             {
@@ -1895,7 +1895,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMomentYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentYearMax.Value)) ProlongedData[ExistingDataSerieIndex].QMomentYearMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход воды за год") //Наименьший срочный расход воды за год
             {
@@ -1906,7 +1906,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentYearMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший срочный расход воды за год (дубликат)") //Наименьший срочный расход воды за год (дубликат)
             {
@@ -1917,7 +1917,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true && double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentYearMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMomentYearMin.Value)) ProlongedData[ExistingDataSerieIndex].QMomentYearMin = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за январь") //Среднемесячные расходы воды за январь
             {
@@ -1928,7 +1928,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_01 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_01 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_01.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_01 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за февраль") //Среднемесячные расходы воды за февраль
             {
@@ -1939,7 +1939,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_02 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_02 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_02.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_02 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за март") //Среднемесячные расходы воды за март
             {
@@ -1950,7 +1950,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_03 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_03 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_03.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_03 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за апрель") //Среднемесячные расходы воды за апрель
             {
@@ -1961,7 +1961,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_04 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_04 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_04.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_04 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за май") //Среднемесячные расходы воды за май
             {
@@ -1972,7 +1972,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_05 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_05 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_05.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_05 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за июнь") //Среднемесячные расходы воды за июнь
             {
@@ -1983,7 +1983,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_06 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_06 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_06.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_06 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за июль") //Среднемесячные расходы воды за июль
             {
@@ -1994,7 +1994,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_07 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_07 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_07.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_07 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за август") //Среднемесячные расходы воды за август
             {
@@ -2005,7 +2005,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_08 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_08 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_08.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_08 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за сентябрь") //Среднемесячные расходы воды за сентябрь
             {
@@ -2016,7 +2016,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_09 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_09 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_09.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_09 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за октябрь") //Среднемесячные расходы воды за октябрь
             {
@@ -2027,7 +2027,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_10 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_10 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_10.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_10 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за ноябрь") //Среднемесячные расходы воды за ноябрь
             {
@@ -2038,7 +2038,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_11 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_11 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_11.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_11 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднемесячные расходы воды за декабрь") //Среднемесячные расходы воды за декабрь
             {
@@ -2049,7 +2049,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonth_12 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonth_12 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonth_12.Value)) ProlongedData[ExistingDataSerieIndex].QMonth_12 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший среднемесячный расход за летнюю межень") //Наименьший среднемесячный расход за летнюю межень
             {
@@ -2060,7 +2060,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonthSummerMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonthSummerMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonthSummerMinAverage.Value)) ProlongedData[ExistingDataSerieIndex].QMonthSummerMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший среднемесячный расход за зимнюю межень") //Наименьший среднемесячный расход за зимнюю межень
             {
@@ -2071,7 +2071,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonthWinterMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonthWinterMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonthWinterMinAverage.Value)) ProlongedData[ExistingDataSerieIndex].QMonthWinterMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Наименьший в году среднемесячный расход") //Наименьший в году среднемесячный расход
             {
@@ -2082,7 +2082,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QMonthYearMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QMonthYearMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QMonthYearMinAverage.Value)) ProlongedData[ExistingDataSerieIndex].QMonthYearMinAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Предпаводковый расход воды") //Предпаводковый расход воды
             {
@@ -2093,7 +2093,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QRainFloodBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QRainFloodBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QRainFloodBefore.Value)) ProlongedData[ExistingDataSerieIndex].QRainFloodBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные срочные расходы воды дождевых паводков") //Максимальные срочные расходы воды дождевых паводков
             {
@@ -2104,7 +2104,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QRainFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QRainFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QRainFloodMomentMax.Value)) ProlongedData[ExistingDataSerieIndex].QRainFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные расходы воды дождевых паводков среднесуточные") //Максимальные расходы воды дождевых паводков среднесуточные
             {
@@ -2115,7 +2115,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QRainFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QRainFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QRainFloodMaxAveragePerDay.Value)) ProlongedData[ExistingDataSerieIndex].QRainFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные срочные расходы воды весеннего половодья") //Максимальные срочные расходы воды весеннего половодья
             {
@@ -2126,7 +2126,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QSpringFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QSpringFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QSpringFloodMomentMax.Value)) ProlongedData[ExistingDataSerieIndex].QSpringFloodMomentMax = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Максимальные среднесуточные расходы весеннего половодья") //Максимальные среднесуточные расходы весеннего половодья
             {
@@ -2137,7 +2137,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QSpringFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QSpringFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QSpringFloodMaxAveragePerDay.Value)) ProlongedData[ExistingDataSerieIndex].QSpringFloodMaxAveragePerDay = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Среднегодовые расходы воды") //Среднегодовые расходы воды
             {
@@ -2148,7 +2148,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.QYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].QYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].QYearAverage.Value)) ProlongedData[ExistingDataSerieIndex].QYearAverage = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Слой стока за дождевой паводок") //Слой стока за дождевой паводок
             {
@@ -2159,7 +2159,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.RainFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepth.Value)) ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Слой стока до пика паводка") //Слой стока до пика паводка
             {
@@ -2170,7 +2170,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.RainFloodRunoffDepthBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepthBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepthBefore.Value)) ProlongedData[ExistingDataSerieIndex].RainFloodRunoffDepthBefore = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Слой стока весеннего половодья") //Слой стока весеннего половодья
             {
@@ -2181,7 +2181,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.SpringFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].SpringFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].SpringFloodRunoffDepth.Value)) ProlongedData[ExistingDataSerieIndex].SpringFloodRunoffDepth = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Пользовательская характеристика 1") //Пользовательская характеристика 1
             {
@@ -2192,7 +2192,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.UserValue_1 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].UserValue_1 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].UserValue_1.Value)) ProlongedData[ExistingDataSerieIndex].UserValue_1 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Пользовательская характеристика 2") //Пользовательская характеристика 2
             {
@@ -2203,7 +2203,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.UserValue_2 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].UserValue_2 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].UserValue_2.Value)) ProlongedData[ExistingDataSerieIndex].UserValue_2 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Пользовательская характеристика 3") //Пользовательская характеристика 3
             {
@@ -2214,7 +2214,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.UserValue_3 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].UserValue_3 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].UserValue_3.Value)) ProlongedData[ExistingDataSerieIndex].UserValue_3 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Пользовательская характеристика 4") //Пользовательская характеристика 4
             {
@@ -2225,7 +2225,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.UserValue_4 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].UserValue_4 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].UserValue_4.Value)) ProlongedData[ExistingDataSerieIndex].UserValue_4 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
             else if (NewData == "Пользовательская характеристика 5") //Пользовательская характеристика 5
             {
@@ -2236,7 +2236,7 @@ namespace Zenravo.HydroMaster
                   NewHDSPEntry.UserValue_5 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
                   ProlongedData.Add(NewHDSPEntry);
                 }
-                else if (OverwriteImportData == true) ProlongedData[ExistingDataSerieIndex].UserValue_5 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
+                else if (OverwriteImportData == true | double.IsNaN(ProlongedData[ExistingDataSerieIndex].UserValue_5.Value)) ProlongedData[ExistingDataSerieIndex].UserValue_5 = new ProlongedData(IndexValue.Value, IndexReliability.Value);
             }
           }
         }

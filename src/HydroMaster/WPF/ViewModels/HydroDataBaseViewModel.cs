@@ -464,16 +464,13 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 
         #region КОМАНДЫ
         /// <summary>
-        /// Метод вычисляет корреляционную матрицу выбранного гидрометрического параметра между постами
+        /// Метод переносит изменения из таблиц в HydroDataBaseInstance
         /// </summary>
-        public void CorrelationMatrix()
+        public void RefreshChangedData()
         {
             //СПРОСИТЬ ОБ ОБНОВЛЕНИИ НАБЛЮДЕННЫХ ДАННЫХ В ЗАВИСИМОСТИ ОТ ФЛАГА IsObservedDataChanged
             if (this.IsObservedDataChanged)
             {
-                // The three refreshes push grid edits into HydroDataBaseInstance before the matrix
-                // reads Posts. Without them, edits not yet saved would not show in the
-                // correlations.
                 RefreshObservedData();
             }
             //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ ПОСТОВ В ЗАВИСИМОСТИ ОТ ФЛАГА IsHydroPostListChanged
@@ -486,6 +483,17 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
             {
                 RefreshRiverList();
             }
+        }
+
+        /// <summary>
+        /// Метод вычисляет корреляционную матрицу выбранного гидрометрического параметра между постами
+        /// </summary>
+        public void CorrelationMatrix()
+        {
+            // The three refreshes push grid edits into HydroDataBaseInstance before the matrix
+            // reads Posts. Without them, edits not yet saved would not show in the
+            // correlations.
+            RefreshChangedData();
 
 
 
@@ -617,23 +625,9 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
         /// </summary>
         public void DataLineCount()
         {
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ НАБЛЮДЕННЫХ ДАННЫХ В ЗАВИСИМОСТИ ОТ ФЛАГА IsObservedDataChanged
-            if (this.IsObservedDataChanged)
-            {
-                // Pending grid edits are written back first so the counts reflect what the user
-                // sees.
-                RefreshObservedData();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ ПОСТОВ В ЗАВИСИМОСТИ ОТ ФЛАГА IsHydroPostListChanged
-            if (this.IsHydroPostListChanged)
-            {
-                RefreshHydroPostList();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ РЕК В ЗАВИСИМОСТИ ОТ ФЛАГА IsRiverListChanged
-            if (this.IsRiverListChanged)
-            {
-                RefreshRiverList();
-            }
+            // Pending grid edits are written back first so the counts reflect what the user
+            // sees.
+            RefreshChangedData();
 
 
 
@@ -705,21 +699,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
         /// </summary>
         public void DifferenceIntegralCurve()
         {
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ НАБЛЮДЕННЫХ ДАННЫХ В ЗАВИСИМОСТИ ОТ ФЛАГА IsObservedDataChanged
-            if (this.IsObservedDataChanged)
-            {
-                RefreshObservedData();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ ПОСТОВ В ЗАВИСИМОСТИ ОТ ФЛАГА IsHydroPostListChanged
-            if (this.IsHydroPostListChanged)
-            {
-                RefreshHydroPostList();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ РЕК В ЗАВИСИМОСТИ ОТ ФЛАГА IsRiverListChanged
-            if (this.IsRiverListChanged)
-            {
-                RefreshRiverList();
-            }
+            RefreshChangedData();
 
             // The difference integral curve always uses data type index 0 and skips the type
             // dialog. It also resets the remembered type for later dialogs.
@@ -739,21 +719,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
         /// </summary>
         public void ProlongData()
         {            
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ НАБЛЮДЕННЫХ ДАННЫХ В ЗАВИСИМОСТИ ОТ ФЛАГА IsObservedDataChanged
-            if (this.IsObservedDataChanged)
-            {
-                RefreshObservedData();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ ПОСТОВ В ЗАВИСИМОСТИ ОТ ФЛАГА IsHydroPostListChanged
-            if (this.IsHydroPostListChanged)
-            {
-                RefreshHydroPostList();
-            }
-            //СПРОСИТЬ ОБ ОБНОВЛЕНИИ ДАННЫХ РЕК В ЗАВИСИМОСТИ ОТ ФЛАГА IsRiverListChanged
-            if (this.IsRiverListChanged)
-            {
-                RefreshRiverList();
-            }
+            RefreshChangedData();
 
 
 
@@ -1848,7 +1814,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 }
                 else if (SelectedString.Count > 1)
                 {
-                    Content = Resource.Text(Resource.Key.Dialog_EraseRivers_Content2)
+                    Content = Resource.Text(Resource.Key.Dialog_ErasePosts_Content2)
                            + SelectedString.Count.ToString()
                            + "." + "\n"
                            + Resource.Text(Resource.Key.Dialog_ErasePosts_Content3);

@@ -411,6 +411,8 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 		{
 			if (HydroDataBaseItems.Count > 0)
 			{
+				// Edits still held in the tables reach the database before it is written.
+				HydroDataBaseItems[SelectedHydroDataBaseIndex].RefreshChangedData();
 				HydroDataBaseItems[SelectedHydroDataBaseIndex].HydroDataBaseInstance.KillEmptyQDay();
 				// A database made by Create has no file name yet, so its first Save becomes Save
 				// As.
@@ -480,6 +482,8 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 		{
 			if (HydroDataBaseItems.Count > 0)
 			{
+				// Edits still held in the tables reach the database before it is written.
+				HydroDataBaseItems[SelectedHydroDataBaseIndex].RefreshChangedData();
 				HydroDataBaseItems[SelectedHydroDataBaseIndex].HydroDataBaseInstance.KillEmptyQDay();
 				List<string> _dbPatterns = new List<string>() { Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Pattern_HMDB), Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Pattern_XML) };
 
@@ -548,7 +552,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 		/// This is the single path that drops the open database. Create, Open, Exit and window
 		/// closing all call it and then check HydroDataBaseItems.Count to learn whether the
 		/// database actually went away. An unchanged database is dropped silently. For a changed
-		/// one, the user's choice decides: OK saves, No discards, Cancel keeps it open.
+		/// one, the user's choice decides: Yes saves, No discards, Cancel keeps it open.
 		/// </summary>
 		public void Close_Execute(object sender, ExecutedRoutedEventArgs args)
 		{
@@ -558,7 +562,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 				{
 					QuestionDLG dlg = new QuestionDLG(Resource.Text(Resource.Key.Dialog_Confirm_Content1) + HydroDataBaseItems[SelectedHydroDataBaseIndex].Name + Resource.Text(Resource.Key.Dialog_Confirm_Content2) + "\n" + Resource.Text(Resource.Key.Dialog_Confirm_Content3), Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Title_Warning), CancelButton: true);
 					dlg.ShowDialog();
-					if (dlg.CloseResult == DialogCloseResult.OK)
+					if (dlg.CloseResult == DialogCloseResult.Yes)
 					{
 						// Saving may end without the database being written. Save As can be
 						// cancelled or the write can fail, and IsChanged then stays true. The
@@ -632,6 +636,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 						file.Read(file.FullFileName, true, ';');
 						if (file.IsRead)
 						{
+							HydroDataBaseItems[SelectedHydroDataBaseIndex].RefreshChangedData();
 							HydroDataBaseItems[SelectedHydroDataBaseIndex].HydroDataBaseInstance.ImportFromHCD(file.Contents, addRiversAndPostsWithInvalidCode, overwriteImportData, overwriteAdditionalTables, importProlongedData, true);
 
 							// The newly imported counts are always shown. Overwritten, skipped and
@@ -720,6 +725,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
 							// Export contents are set only when a database instance exists. The
 							// start and finish years are passed to ExportToHCD exactly as entered
 							// in the dialog.
+							HydroDataBaseItems[SelectedHydroDataBaseIndex].RefreshChangedData();
 							file.Contents = HydroDataBaseItems[SelectedHydroDataBaseIndex].HydroDataBaseInstance.ExportToHCD(onlySelectedPosts, onlySelectedRivers, onlyDependentRivers, includeProlongedData, startYear, finishYear);
 						}
 						file.WriteAs(file.FullFileName);

@@ -687,6 +687,10 @@ namespace Zenravo.HydroMaster.WPF.Views
             {
                 Message = Resource.Text(Resource.Key.Message_SameOwnerCode);
             }
+            else if (GetRiverMouthDistance.Flag == false)
+            {
+                Message = Resource.Text(Resource.Key.Message_UnableConvertValue_MouthDistance);
+            }
             else if (GetRiverAreaTotal.Flag == false)
             {
                 Message = Resource.Text(Resource.Key.Message_UnableConvertValue_AreaTotal);

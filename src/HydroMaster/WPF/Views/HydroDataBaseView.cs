@@ -881,7 +881,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 								args.Cancel = true;
 							}
 						} else if (ColumnBindedPath == "QYearAverage_Note" ||
-							ColumnBindedPath == "QYearMax_Note" ||
+							ColumnBindedPath == "QMomentYearMax_Note" ||
 							ColumnBindedPath == "LevelYearMax_Note" ||
 							ColumnBindedPath == "QMomentYearMin_Note" ||
 							ColumnBindedPath == "QMonthYearMinAverage_Note" ||
@@ -894,7 +894,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 								if (string.IsNullOrEmpty (ObsDataViewModel.QYearAverage))
 									TmpNote = new LogicInteger (true, (int)HydroDataNote.NoData);
 								else TmpNote = Evaluations.GetLogicInteger (ObsDataViewModel.QYearAverage_Note);
-							} else if (ColumnBindedPath == "QYearMax_Note") {
+							} else if (ColumnBindedPath == "QMomentYearMax_Note") {
 								if (string.IsNullOrEmpty (ObsDataViewModel.QMomentYearMax))
 									TmpNote = new LogicInteger (true, (int)HydroDataNote.NoData);
 								else TmpNote = Evaluations.GetLogicInteger (ObsDataViewModel.QMomentYearMax_Note);
@@ -947,7 +947,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 									}
 									if (ColumnBindedPath ==  "QYearAverage_Note") {
 										ObsDataViewModel.QYearAverage_Note = Common.StringHandle.Strings.GetStringFromInteger (TmpNoteCode, true);
-									} else if (ColumnBindedPath ==  "QYearMax_Note") {
+									} else if (ColumnBindedPath ==  "QMomentYearMax_Note") {
 										ObsDataViewModel.QMomentYearMax_Note = Common.StringHandle.Strings.GetStringFromInteger (TmpNoteCode, true);
 									} else if (ColumnBindedPath ==  "LevelYearMax_Note") {
 										ObsDataViewModel.LevelYearMax_Note = Common.StringHandle.Strings.GetStringFromInteger (TmpNoteCode, true);
@@ -993,20 +993,42 @@ namespace Zenravo.HydroMaster.WPF.Views
 		/// </summary>
 		private void OnObservedDataSelectionChanged (object sender, SelectionChangedEventArgs arg)
 		{
-			ActualSelectedObservedDataIndex = dgObservedData.SelectedIndex;
+			ActualSelectedObservedDataIndex = GetSelectedSourceIndex (dgObservedData);
 			ActualSelectedObservedDataItems = dgObservedData.SelectedItems;
 		}
 
 		private void OnPostSelectionChanged (object sender, SelectionChangedEventArgs arg)
 		{
-			ActualSelectedPostIndex = dgPosts.SelectedIndex;
+			ActualSelectedPostIndex = GetSelectedSourceIndex (dgPosts);
 			ActualSelectedPostItems = dgPosts.SelectedItems;
 		}
 
 		private void OnRiversSelectionChanged (object sender, SelectionChangedEventArgs arg)
 		{
-			ActualSelectedRiverIndex = dgRivers.SelectedIndex;
+			ActualSelectedRiverIndex = GetSelectedSourceIndex (dgRivers);
 			ActualSelectedRiverItems = dgRivers.SelectedItems;
+		}
+
+		/// <summary>
+		/// The index of the selected row in the bound collection, which the view model's tables
+		/// use. SelectedIndex counts rows of the sorted view instead.
+		/// </summary>
+		private static int GetSelectedSourceIndex (DataGrid Grid)
+		{
+			IList Source = Grid.ItemsSource as IList;
+			if (Source == null || Grid.SelectedItem == null)
+				return -1;
+			return Source.IndexOf (Grid.SelectedItem);
+		}
+
+		/// <summary>
+		/// Selects the row that stands at Index in the bound collection; an index outside it
+		/// clears the selection.
+		/// </summary>
+		private static void SelectSourceIndex (DataGrid Grid, int Index)
+		{
+			IList Source = (IList)Grid.ItemsSource;
+			Grid.SelectedItem = (Index >= 0 && Index < Source.Count) ? Source [Index] : null;
 		}
 
 		/// <summary>
@@ -2248,8 +2270,8 @@ namespace Zenravo.HydroMaster.WPF.Views
 					HydroDataBaseView HDBase = (HydroDataBaseView)obj;
 					if (HDBase != null && HDBase.dgRivers != null) {
 						if (HDBase.IsRiverDataGridVisible) {
-							if (HDBase.dgRivers.SelectedIndex != TmpValue) {
-								HDBase.dgRivers.SelectedIndex = TmpValue;
+							if (GetSelectedSourceIndex (HDBase.dgRivers) != TmpValue) {
+								SelectSourceIndex (HDBase.dgRivers, TmpValue);
 							}
 						}
 					}
@@ -2294,8 +2316,8 @@ namespace Zenravo.HydroMaster.WPF.Views
 					HydroDataBaseView HDBase = (HydroDataBaseView)obj;
 					if (HDBase != null && HDBase.dgPosts != null) {
 						if (HDBase.IsPostDataGridVisible) {
-							if (HDBase.dgPosts.SelectedIndex != TmpValue) {
-								HDBase.dgPosts.SelectedIndex = TmpValue;
+							if (GetSelectedSourceIndex (HDBase.dgPosts) != TmpValue) {
+								SelectSourceIndex (HDBase.dgPosts, TmpValue);
 							}
 						}
 					}
@@ -2566,7 +2588,7 @@ namespace Zenravo.HydroMaster.WPF.Views
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_QMomentYearMax),
 					                                     "QMomentYearMax", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_Note),
-					                                     "QYearMax_Note", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "QMomentYearMax_Note", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_QMomentYearMin),
 					                                     "QMomentYearMin", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_Date),
@@ -2660,9 +2682,9 @@ namespace Zenravo.HydroMaster.WPF.Views
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_RainFloodRunoffDepth),
 					                                     "RainFloodRunoffDepth", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_RainFloodRunoffDepthBefore),
-					                                     "RainFloodRunoffDepthBefore", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "RainFloodRunoffDepth_Before", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_QRainFloodBefore),
-					                                     "QRainFloodBefore", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "QRainFlood_Before", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_QRainFloodBefore_Date),
 					                                     "QRainFlood_Before_Date", DataGridLength.SizeToHeader, MIN_DATE_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_QRainFlood_End_Date),
@@ -2840,21 +2862,21 @@ namespace Zenravo.HydroMaster.WPF.Views
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_Year),
 					                                     "Year", DataGridLength.SizeToCells, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserValue_1),
-					                                     "UserValue_1", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserValue1", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserValue_2),
-					                                     "UserValue_2", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserValue2", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserValue_3),
-					                                     "UserValue_3", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserValue3", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserValue_4),
-					                                     "UserValue_4", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserValue4", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserValue_5),
-					                                     "UserValue_5", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserValue5", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserString_1),
-					                                     "UserString_1", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserString1", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserString_2),
-					                                     "UserString_2", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
+					                                     "UserString2", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH),
 					DataGridColumnConstructor.GetColumn (DataGridColumnConstructor.DataGridColumnType.Text, Resource.Text (Resource.Key.DataGrid_Title_UserString_3),
-					                                     "UserString_3", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH)
+					                                     "UserString3", DataGridLength.SizeToHeader, MIN_COLUMN_WIDTH)
 					//----------------------------------------
 				};
 			}
