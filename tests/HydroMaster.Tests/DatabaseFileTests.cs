@@ -15,6 +15,7 @@ namespace HydroMaster.Tests
             var year = new HydroDataSerie(2000) { QYearAverage = 1120.5, QYearAverage_Note = 1, QMonth_05 = 4300, QMomentYearMax = 9100 };
             year.QDay[4 + 2 * 31] = 870;
             post.ObservedData.Add(year);
+            post.ObservedData.Add(new HydroDataSerie(2001) { QYearAverage = 980, UserString1 = "лёд" });
             var prolonged = new HydroDataSerieProlonged(1999);
             prolonged.Set(301, 1050.25, 40.5);
             post.ProlongedData.Add(prolonged);
@@ -22,23 +23,82 @@ namespace HydroMaster.Tests
             return db;
         }
 
+        private static string TempFile(string Extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Extension);
+        }
+
+        private static BinaryFile HmdbFile()
+        {
+            return new BinaryFile(Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Pattern_HMDB));
+        }
+
         [Fact]
         public void BinarySaveAndOpenGiveBackTheDatabase()
         {
             HydroDataBase db = SampleDataBase();
-            string name = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".hmdb");
-            var file = new BinaryFile(Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Pattern_HMDB));
+            string name = TempFile(".hmdb");
+            BinaryFile file = HmdbFile();
+            // Save_Execute strips the empty daily arrays before the write and puts them back after.
+            db.KillEmptyQDay();
             file.WriteAs(name, db, db.GetSerializationVersion);
+            db.RestoreEmptyQDay();
             Assert.True(file.IsSaved);
 
-            object read = file.Read(name, typeof(HydroDataBase));
+            var read = (HydroDataBase)file.Read(name, typeof(HydroDataBase));
             string bytes = System.Convert.ToHexString(File.ReadAllBytes(name));
             File.Delete(name);
 
             Assert.True(file.IsRead);
+            Assert.Null(read.Posts[0].ObservedData[1].QDay);
+            // Open_Execute rebuilds them.
+            read.RestoreEmptyQDay();
+            Assert.Equal(372, read.Posts[0].ObservedData[1].QDay.Length);
             Same.Fields(db, read);
             // "Волга" is written in code page 1251, one byte a letter after its length.
             Assert.Contains("05C2EEEBE3E0", bytes);
+        }
+
+        [Fact]
+        public void BinaryFileWithAWrongEndMarkerOrCutShortIsNotRead()
+        {
+            HydroDataBase db = SampleDataBase();
+            string name = TempFile(".hmdb");
+            BinaryFile file = HmdbFile();
+            file.WriteAs(name, db, db.GetSerializationVersion);
+            byte[] bytes = File.ReadAllBytes(name);
+
+            bytes[bytes.Length - 1] ^= 1;
+            File.WriteAllBytes(name, bytes);
+            file.Read(name, typeof(HydroDataBase));
+            Assert.False(file.IsRead);
+
+            File.WriteAllBytes(name, bytes[..(bytes.Length / 2)]);
+            Assert.Null(file.Read(name, typeof(HydroDataBase)));
+            File.Delete(name);
+            Assert.False(file.IsRead);
+            Assert.IsType<EndOfStreamException>(file.Error);
+        }
+
+        [Fact]
+        public void XmlSaveAndOpenGiveBackTheDatabase()
+        {
+            HydroDataBase db = SampleDataBase();
+            string name = TempFile(".xml");
+            var file = new XMLFile();
+            db.KillEmptyQDay();
+            file.WriteAs(name, true, db);
+            db.RestoreEmptyQDay();
+            Assert.True(file.IsSaved);
+
+            var read = (HydroDataBase)file.Read(name, typeof(HydroDataBase));
+            string head = File.ReadAllLines(name)[0];
+            File.Delete(name);
+
+            Assert.True(file.IsRead);
+            read.RestoreEmptyQDay();
+            Same.Fields(db, read);
+            Assert.Contains("windows-1251", head);
         }
     }
 }
