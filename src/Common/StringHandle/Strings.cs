@@ -526,7 +526,7 @@ namespace Zenravo.Common.StringHandle
 
             #region Округление
             // Splits into whole hundreds (the picket) and metres within it. Example: 1234.56 gives
-            // picket 12, metres 34 and fraction .56, shown as "ПК12+34.56" in the plus-plus form.
+            // picket 12, metres 34 and fraction .56, shown as "ПК12+34.56" in the standard form.
             Round_Integer = Math.Floor(Original / 100);
             Round_Remains = Original - Round_Integer * 100;
             Round_Decimals = Round_Remains - Math.Truncate(Round_Remains);
