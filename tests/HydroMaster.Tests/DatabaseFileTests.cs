@@ -23,7 +23,7 @@ namespace HydroMaster.Tests
             return db;
         }
 
-        private static string TempFile(string Extension)
+        internal static string TempFile(string Extension)
         {
             return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + Extension);
         }

@@ -29,7 +29,7 @@ namespace HydroMaster.Tests
         public void ImportReadsAnHcdFileIntoTheDatabase()
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
-            string name = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".hcd");
+            string name = DatabaseFileTests.TempFile(".hcd");
             File.WriteAllText(name, Exchange, Encoding.GetEncoding(1251));
             var file = new CSVFile(Zenravo.Common.Resource.Text(Zenravo.Common.Resource.Key.Pattern_HCD));
             file.Read(name, true, ';');
