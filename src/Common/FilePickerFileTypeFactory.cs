@@ -173,7 +173,7 @@ namespace Zenravo.Common
                             }
                         }
                     }
-                    result = filter + result;
+                    result = filter + FILTER_SEPARATOR + result;
                     if (!Extensions.Contains(FILES_ALL))
                     {
                         filter = FILTER_SEPARATOR + Resource.Text(Resource.Key.FileFilter_All);
