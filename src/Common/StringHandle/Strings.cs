@@ -358,7 +358,7 @@ namespace Zenravo.Common.StringHandle
                             Capacity = j - Start;
                             Minutes = AngleDescription.Substring(Start, Capacity);
                         }
-                        else if ((AngleDescription[j] == '"') && Number)
+                        else if (((AngleDescription[j] == '"') || (AngleDescription[j] == 's') || (AngleDescription[j] == 'S')) && Number)
                         {
                             Capacity = j - Start;
                             Seconds = AngleDescription.Substring(Start, Capacity);
@@ -430,6 +430,8 @@ namespace Zenravo.Common.StringHandle
             }
             else
             {
+                string Sign = GivenAngle < 0 ? "-" : string.Empty;
+                GivenAngle = Math.Abs(GivenAngle);
                 double Degrees = Math.Truncate(GivenAngle);
                 double Minutes = (GivenAngle - Degrees) * 60;
                 if (AngleRound == AngleRoundDescription.XXdXXm)
@@ -447,7 +449,7 @@ namespace Zenravo.Common.StringHandle
                     {
                         StringMinutes = "0" + StringMinutes;
                     }
-                    StringAngle = Degrees.ToString(GetPrecisionFormat(0), CultureManager.DefaultCulture) + "°" + StringMinutes + "'";
+                    StringAngle = Sign + Degrees.ToString(GetPrecisionFormat(0), CultureManager.DefaultCulture) + "°" + StringMinutes + "'";
                 }
                 else if (AngleRound == AngleRoundDescription.XXdXXmXXs)
                 {
@@ -477,7 +479,7 @@ namespace Zenravo.Common.StringHandle
                     {
                         StringSeconds = "0" + StringSeconds;
                     }
-                    StringAngle = Degrees.ToString(GetPrecisionFormat(0), CultureManager.DefaultCulture) + "°" + StringMinutes + "'" + StringSeconds + "\"";
+                    StringAngle = Sign + Degrees.ToString(GetPrecisionFormat(0), CultureManager.DefaultCulture) + "°" + StringMinutes + "'" + StringSeconds + "\"";
                 }
             }
             return StringAngle;
