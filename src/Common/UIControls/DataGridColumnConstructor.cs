@@ -86,6 +86,9 @@ namespace Zenravo.Common.UIControls
                 // The combo column binds TextBinding, so the cell edits free text and no items
                 // source is set here.
                 dgtCombo.TextBinding = new Binding(BindingPath);
+                Style comboEditStyle = new Style(typeof(ComboBox));
+                comboEditStyle.Setters.Add(new Setter(ComboBox.IsEditableProperty, true));
+                dgtCombo.EditingElementStyle = comboEditStyle;
                 dgtCombo.Width = Width;
                 dgtCombo.MinWidth = MinWidth;
                 dgtCombo.IsReadOnly = ReadOnly;
