@@ -102,6 +102,7 @@ namespace Zenravo.Common.UIControls
 			this.progressBar.Minimum = 0;
 			this.progressBar.Maximum = MaxValue;
 			this.progressBar.Value = 0;
+			this.dVisualProgressGrade = 0;
 			// Must run after Maximum is set, because the step is a share of Maximum.
 			this.CalculateProgressStep();
 		}
