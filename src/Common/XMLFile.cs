@@ -26,16 +26,18 @@ namespace Zenravo.Common
             try
             {
                 var serializer = new XmlSerializer(DataType);
-                Stream reader = new FileStream(TargetFileName, FileMode.Open);
-                var readerSettings = new XmlReaderSettings
+                using (Stream reader = new FileStream(TargetFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    DtdProcessing = DtdProcessing.Prohibit,
-                    XmlResolver = null
-                };
-                var xmlReader = XmlReader.Create(reader, readerSettings);
-                data = serializer.Deserialize(xmlReader);
-                xmlReader.Close();
-                reader.Close();
+                    var readerSettings = new XmlReaderSettings
+                    {
+                        DtdProcessing = DtdProcessing.Prohibit,
+                        XmlResolver = null
+                    };
+                    var xmlReader = XmlReader.Create(reader, readerSettings);
+                    data = serializer.Deserialize(xmlReader);
+                    xmlReader.Close();
+                    reader.Close();
+                }
                 _isRead = true;
             }
             catch (Exception e)
