@@ -105,7 +105,7 @@ namespace Zenravo.HydroMaster
         }
         /// <summary>
         /// When comparison years are set, this counts years present in both series, including NaN
-        /// values. Otherwise it counts every entry. Calc divides by this count.
+        /// values. Otherwise it counts every entry.
         /// </summary>
         public int Count
         {
@@ -300,7 +300,11 @@ namespace Zenravo.HydroMaster
         {
             this.IsValid = false;
 
-            Int32 Count = this.Count;
+            Int32 Count = 0;
+            foreach (HydroData HD in DataLine)
+            {
+                if (!Double.IsNaN(HD.Value) && (this.ComparsionYears.Count == 0 || this.ComparsionYears.Contains(HD.Year))) { Count++; }
+            }
             if (Count > 2)
             {
                 try
@@ -338,8 +342,7 @@ namespace Zenravo.HydroMaster
                                 CoefCalc += Calc;
                             }
                         }
-                        // Count includes years whose value is NaN, while the sum skips them, so
-                        // gaps lower Cv.
+                        // Count includes only years with a value, matching the years the sum covers.
                         this.Cv = Math.Sqrt(CoefCalc / (Count - 1));
 
                         CoefCalc = 0.0;
