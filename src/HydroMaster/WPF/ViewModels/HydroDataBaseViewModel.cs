@@ -456,8 +456,8 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
         /// </summary>
         private int LastSelectedDataTypeIndex; //Переменная, содержащая индекс последнего выбранного типа гидрометрических данных (чтобы при создании нового запроса на основе матрицы корреляции он был устанавливался в рассматриваемое значение)
         /// <summary>
-        /// Guid.Empty means no post is loaded in the observed table. RefreshObservedData and
-        /// DeleteProlonged do nothing in that state.
+        /// Guid.Empty means no post is loaded in the observed table. RefreshObservedData does
+        /// nothing in that state.
         /// </summary>
         private Guid SelectedPostId = Guid.Empty; //Идентификатор поста, выбранного для оперативной работы с наблюдёнными данными
         #endregion
@@ -3346,13 +3346,13 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
         /// </summary>
         public void DeleteProlonged()
         {
-            // The post is found through SelectedPostId, the post loaded on the observed tab, not
-            // through ProlongedDataPostSelectorIndex.
-            if (HydroDataBaseInstance != null && HydroDataBaseInstance.Posts != null && !SelectedPostId.Equals(Guid.Empty))
+            // The post is found through ProlongedDataPostSelectorIndex, the post shown on the
+            // prolonged tab.
+            if (HydroDataBaseInstance != null && HydroDataBaseInstance.Posts != null && ProlongedDataPostSelectorIndex >= 0)
             {
                 for (int i = 0; i < HydroDataBaseInstance.Posts.Count; i++)
                 {
-                    if (HydroDataBaseInstance.Posts[i].GetId.Equals(SelectedPostId))
+                    if (i == ProlongedDataPostSelectorIndex)
                     {
                         //только если таблица получилась не пуста
                         if (SelectedProlongedDataTypeIndex >= 0 && HydroDataBaseInstance.Posts[i].ProlongedData != null)
@@ -3387,7 +3387,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                                     }
 
                                     this.IsChanged = true;
-                                    // The flags are recomputed from the position found by Id, so
+                                    // The flags are recomputed from the selected position, so
                                     // types with no values left turn off.
                                     ProlongedDataTypeFlag_Refresh(i);
                                     SelectedProlongedDataTypeIndex = -1;
@@ -3399,7 +3399,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                                 }
                             }
                         }
-                        // Ends the loop after the first matching Id.
+                        // Ends the loop after the selected post.
                         i = HydroDataBaseInstance.Posts.Count;
                     }
                 }
