@@ -568,7 +568,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
             if (other == null)
                 return 1;
             if (Double.IsNaN(other.Comparator.R))
-                return 1;
+                return Double.IsNaN(this.Comparator.R) ? 0 : 1;
             if (Double.IsNaN(this.Comparator.R))
                 return -1;
             // R is compared by sign as well as size, so a strong negative correlation ranks below
@@ -704,6 +704,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 {
                     _prolongedValue = Double.NaN;
                     this.OnPropertyChanged("ProlongedValue");
+                    OnPropertyChanged("ErrorPercent");
                     return;
                 }
                 LogicDouble result = value.GetLogicDouble();
@@ -711,6 +712,7 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
                 {
                     _prolongedValue = result.Value;
                     OnPropertyChanged("ProlongedValue");
+                    OnPropertyChanged("ErrorPercent");
                 }
             }
         }
@@ -729,6 +731,8 @@ namespace Zenravo.HydroMaster.WPF.ViewModels
             {
                 _error = value;
                 OnPropertyChanged("Error");
+                OnPropertyChanged("ErrorAbs");
+                OnPropertyChanged("ErrorPercent");
             }
         }
 
