@@ -330,7 +330,7 @@ namespace Zenravo.HydroMaster.WPF.Views
           answer.Longitude = CurrentLongitude.Value;
           // Code fields are stored as strings. The -1 that stands for an empty entry is passed
           // through GetStringFromInteger with its second argument set to true.
-          answer.TerritoryCode = Strings.GetStringFromInteger(CurrentTerritoryCode.Value, true);
+          answer.TerritoryCode = (CurrentTerritoryCode.Value >= 0) ? CurrentTerritoryCode.Value.ToString("D9") : Strings.GetStringFromInteger(CurrentTerritoryCode.Value, true);
           answer.LandscapeZoneCode = Strings.GetStringFromInteger(CurrentLandscapeZoneCode.Value, true);
           answer.DrainageArea = CurrentDrainageArea.Value;
           answer.NullHeight = CurrentNullHeight.Value;
