@@ -1752,6 +1752,9 @@ namespace Zenravo.HydroMaster.WPF.Views
 		/// </summary>
 		private void OnHydroDatabaseTabControlSelectionChanged (object sender, SelectionChangedEventArgs args)
 		{
+			if (args.OriginalSource != tbHydroDatabase) {
+				return;
+			}
 			// Определение выбранной закладки
 			CheckUpActiveTab ();
 			
