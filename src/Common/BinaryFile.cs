@@ -24,7 +24,7 @@ namespace Zenravo.Common
 
             try
             {
-                var reader = new BinaryReader(File.OpenRead(TargetFileName), GetEncoding);
+                using var reader = new BinaryReader(File.OpenRead(TargetFileName), GetEncoding);
                 if (data is ICustomSerializable NetData)
                 {
                     _isRead = NetData.Deserialize(reader);
