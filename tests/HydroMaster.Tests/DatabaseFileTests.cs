@@ -75,6 +75,8 @@ namespace HydroMaster.Tests
 
             File.WriteAllBytes(name, bytes[..(bytes.Length / 2)]);
             Assert.Null(file.Read(name, typeof(HydroDataBase)));
+            // The failed read has let the file go, so it can be opened alone.
+            new FileStream(name, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
             File.Delete(name);
             Assert.False(file.IsRead);
             Assert.IsType<EndOfStreamException>(file.Error);
@@ -99,6 +101,20 @@ namespace HydroMaster.Tests
             read.RestoreEmptyQDay();
             Same.Fields(db, read);
             Assert.Contains("windows-1251", head);
+        }
+
+        [Fact]
+        public void XmlFileThatDoesNotParseIsNotReadAndIsLetGo()
+        {
+            string name = TempFile(".xml");
+            File.WriteAllText(name, "<HydroDataBase><Rivers>");
+            var file = new XMLFile();
+
+            Assert.Null(file.Read(name, typeof(HydroDataBase)));
+            Assert.False(file.IsRead);
+            Assert.IsType<System.InvalidOperationException>(file.Error);
+            new FileStream(name, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+            File.Delete(name);
         }
     }
 }
