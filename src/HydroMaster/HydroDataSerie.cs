@@ -573,7 +573,7 @@ namespace Zenravo.HydroMaster
             // Int32 : LevelYearMax_Date.Day
             // Int32 : LevelYearMax_Date.Month
             // Int32 : LevelYearMax_Date.Year
-            if ((double.IsNaN(this.LevelYearMax)) && (this.LevelYearMax_Date.Year == 3000))
+            if ((double.IsNaN(this.LevelYearMax)) && (this.LevelYearMax_Date.Year == DateManipulator.FakeYear))
             {
                 TargetWriter.Write(false);
 
@@ -702,7 +702,7 @@ namespace Zenravo.HydroMaster
                 (double.IsNaN(this.LevelGlaciationMax)) &&
                 (double.IsNaN(this.LevelGlaciationMin)) &&
                 (double.IsNaN(this.IceThicknessMax)) &&
-                this.LevelSpringIceDriftMax_Date.Year == 3000)
+                this.LevelSpringIceDriftMax_Date.Year == DateManipulator.FakeYear)
             {
                 TargetWriter.Write(false);
 

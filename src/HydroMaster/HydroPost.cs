@@ -992,22 +992,22 @@ namespace Zenravo.HydroMaster
         // Year 3000 marks an unparsed date. Any other date is moved into the record's own year,
         // keeping its day and month, so 15.04.1999 in a 2001 record becomes 15.04.2001. A 29
         // February moved into a non-leap year throws.
-        if (QSpringFloodMomentMax_Date.Year != 3000 && QSpringFloodMomentMax_Date.Year != YearCode.Value)
+        if (QSpringFloodMomentMax_Date.Year != DateManipulator.FakeYear && QSpringFloodMomentMax_Date.Year != YearCode.Value)
           QSpringFloodMomentMax_Date = new DateTime(YearCode.Value, QSpringFloodMomentMax_Date.Month, QSpringFloodMomentMax_Date.Day);
         LogicDouble QSpringFloodMaxAveragePerDay = Evaluations.GetLogicDouble(Data[4]);
         if (!QSpringFloodMaxAveragePerDay.Flag) QSpringFloodMaxAveragePerDay.Value = double.NaN;
         DateTime QSpringFloodMaxAveragePerDay_Date = HydroDictionaries.GetHCDDateTime(Data[5]);
-        if (QSpringFloodMaxAveragePerDay_Date.Year != 3000 && QSpringFloodMaxAveragePerDay_Date.Year != YearCode.Value)
+        if (QSpringFloodMaxAveragePerDay_Date.Year != DateManipulator.FakeYear && QSpringFloodMaxAveragePerDay_Date.Year != YearCode.Value)
           QSpringFloodMaxAveragePerDay_Date = new DateTime(YearCode.Value, QSpringFloodMaxAveragePerDay_Date.Month, QSpringFloodMaxAveragePerDay_Date.Day);
         LogicDouble SpringFloodRunoffDepth = Evaluations.GetLogicDouble(Data[6]);
         if (!SpringFloodRunoffDepth.Flag) SpringFloodRunoffDepth.Value = double.NaN;
         LogicInteger SpringFloodDuration = Evaluations.GetLogicInteger(Data[7]);
         if (!SpringFloodDuration.Flag) SpringFloodDuration.Value = -1;
         DateTime SpringFloodStart_Date = HydroDictionaries.GetHCDDateTime(Data[8]);
-        if (SpringFloodStart_Date.Year != 3000 && SpringFloodStart_Date.Year != YearCode.Value)
+        if (SpringFloodStart_Date.Year != DateManipulator.FakeYear && SpringFloodStart_Date.Year != YearCode.Value)
           SpringFloodStart_Date = new DateTime(YearCode.Value, SpringFloodStart_Date.Month, SpringFloodStart_Date.Day);
         DateTime SpringFloodEnd_Date = HydroDictionaries.GetHCDDateTime(Data[9]);
-        if (SpringFloodEnd_Date.Year != 3000 && SpringFloodEnd_Date.Year != YearCode.Value)
+        if (SpringFloodEnd_Date.Year != DateManipulator.FakeYear && SpringFloodEnd_Date.Year != YearCode.Value)
           SpringFloodEnd_Date = new DateTime(YearCode.Value, SpringFloodEnd_Date.Month, SpringFloodEnd_Date.Day);
 
         int ExistingDataSerieIndex = GetDataSerieIndexByYear(YearCode.Value);
@@ -1071,7 +1071,7 @@ namespace Zenravo.HydroMaster
         LogicDouble QRainFloodMomentMax = Evaluations.GetLogicDouble(Data[2]);
         if (!QRainFloodMomentMax.Flag) QRainFloodMomentMax.Value = double.NaN;
         DateTime QRainFloodMomentMax_Date = HydroDictionaries.GetHCDDateTime(Data[3]);
-        if (QRainFloodMomentMax_Date.Year != 3000 && QRainFloodMomentMax_Date.Year != YearCode.Value)
+        if (QRainFloodMomentMax_Date.Year != DateManipulator.FakeYear && QRainFloodMomentMax_Date.Year != YearCode.Value)
           QRainFloodMomentMax_Date = new DateTime(YearCode.Value, QRainFloodMomentMax_Date.Month, QRainFloodMomentMax_Date.Day);
         LogicDouble QRainFloodMaxAveragePerDay = Evaluations.GetLogicDouble(Data[4]);
         if (!QRainFloodMaxAveragePerDay.Flag) QRainFloodMaxAveragePerDay.Value = double.NaN;
@@ -1082,10 +1082,10 @@ namespace Zenravo.HydroMaster
         LogicDouble QRainFlood_Before = Evaluations.GetLogicDouble(Data[7]);
         if (!QRainFlood_Before.Flag) QRainFlood_Before.Value = double.NaN;
         DateTime QRainFlood_Before_Date = HydroDictionaries.GetHCDDateTime(Data[8]);
-        if (QRainFlood_Before_Date.Year != 3000 && QRainFlood_Before_Date.Year != YearCode.Value)
+        if (QRainFlood_Before_Date.Year != DateManipulator.FakeYear && QRainFlood_Before_Date.Year != YearCode.Value)
           QRainFlood_Before_Date = new DateTime(YearCode.Value, QRainFlood_Before_Date.Month, QRainFlood_Before_Date.Day);
         DateTime QRainFlood_End_Date = HydroDictionaries.GetHCDDateTime(Data[9]);
-        if (QRainFlood_End_Date.Year != 3000 && QRainFlood_End_Date.Year != YearCode.Value)
+        if (QRainFlood_End_Date.Year != DateManipulator.FakeYear && QRainFlood_End_Date.Year != YearCode.Value)
           QRainFlood_End_Date = new DateTime(YearCode.Value, QRainFlood_End_Date.Month, QRainFlood_End_Date.Day);
         LogicInteger RainFloodRaiseDuration = Evaluations.GetLogicInteger(Data[10]);
         if (!RainFloodRaiseDuration.Flag) RainFloodRaiseDuration.Value = -1;
@@ -1191,7 +1191,7 @@ namespace Zenravo.HydroMaster
         LogicDouble MinimumQDate = Evaluations.GetLogicDouble(Data[2]);
         if (!MinimumQDate.Flag) MinimumQDate.Value = double.NaN;
         DateTime MinimumQDate_Date = HydroDictionaries.GetHCDDateTime(Data[3]);
-        if (MinimumQDate_Date.Year != 3000 && MinimumQDate_Date.Year != YearCode.Value)
+        if (MinimumQDate_Date.Year != DateManipulator.FakeYear && MinimumQDate_Date.Year != YearCode.Value)
           MinimumQDate_Date = new DateTime(YearCode.Value, MinimumQDate_Date.Month, MinimumQDate_Date.Day);
         LogicDouble MinimumQSummerTended = Evaluations.GetLogicDouble(Data[4]);
         if (!MinimumQSummerTended.Flag) MinimumQSummerTended.Value = double.NaN;
@@ -1205,7 +1205,7 @@ namespace Zenravo.HydroMaster
         LogicDouble MinimumQWinter = Evaluations.GetLogicDouble(Data[7]);
         if (!MinimumQWinter.Flag) MinimumQWinter.Value = double.NaN;
         DateTime MinimumQWinter_Date = HydroDictionaries.GetHCDDateTime(Data[8]);
-        if (MinimumQWinter_Date.Year != 3000 && MinimumQWinter_Date.Year != YearCode.Value)
+        if (MinimumQWinter_Date.Year != DateManipulator.FakeYear && MinimumQWinter_Date.Year != YearCode.Value)
           MinimumQWinter_Date = new DateTime(YearCode.Value, MinimumQWinter_Date.Month, MinimumQWinter_Date.Day);
         LogicDouble MinimumQWinterMonthTended = Evaluations.GetLogicDouble(Data[9]);
         if (!MinimumQWinterMonthTended.Flag) MinimumQWinterMonthTended.Value = double.NaN;
@@ -1218,7 +1218,7 @@ namespace Zenravo.HydroMaster
         LogicDouble MinimumQYear = Evaluations.GetLogicDouble(Data[12]);
         if (!MinimumQYear.Flag) MinimumQYear.Value = double.NaN;
         DateTime MinimumQYear_Date = HydroDictionaries.GetHCDDateTime(Data[13]);
-        if (MinimumQYear_Date.Year != 3000 && MinimumQYear_Date.Year != YearCode.Value)
+        if (MinimumQYear_Date.Year != DateManipulator.FakeYear && MinimumQYear_Date.Year != YearCode.Value)
           MinimumQYear_Date = new DateTime(YearCode.Value, MinimumQYear_Date.Month, MinimumQYear_Date.Day);
         LogicInteger MinimumQYearTended = Evaluations.GetLogicInteger(Data[14]);
         if (!MinimumQYearTended.Flag) MinimumQYearTended.Value = -1;
@@ -1413,16 +1413,16 @@ namespace Zenravo.HydroMaster
         // Start and end dates arrive as day and month only, so the record's year from column 1 is
         // appended before parsing, e.g. "12.04" becomes "12.04.1987".
         DateTime SpringFloodStart_Date = HydroDictionaries.GetHCDDateTime(Data[2] + "." + Data[1]);
-        if (SpringFloodStart_Date.Year != 3000 && SpringFloodStart_Date.Year != YearCode.Value)
+        if (SpringFloodStart_Date.Year != DateManipulator.FakeYear && SpringFloodStart_Date.Year != YearCode.Value)
           SpringFloodStart_Date = new DateTime(YearCode.Value, SpringFloodStart_Date.Month, SpringFloodStart_Date.Day);
         DateTime SpringFloodEnd_Date = HydroDictionaries.GetHCDDateTime(Data[3] + "." + Data[1]);
-        if (SpringFloodEnd_Date.Year != 3000 && SpringFloodEnd_Date.Year != YearCode.Value)
+        if (SpringFloodEnd_Date.Year != DateManipulator.FakeYear && SpringFloodEnd_Date.Year != YearCode.Value)
           SpringFloodEnd_Date = new DateTime(YearCode.Value, SpringFloodEnd_Date.Month, SpringFloodEnd_Date.Day);
         DateTime QRainFlood_Before_Date = HydroDictionaries.GetHCDDateTime(Data[4] + "." + Data[1]);
-        if (QRainFlood_Before_Date.Year != 3000 && QRainFlood_Before_Date.Year != YearCode.Value)
+        if (QRainFlood_Before_Date.Year != DateManipulator.FakeYear && QRainFlood_Before_Date.Year != YearCode.Value)
           QRainFlood_Before_Date = new DateTime(YearCode.Value, QRainFlood_Before_Date.Month, QRainFlood_Before_Date.Day);
         DateTime QRainFlood_End_Date = HydroDictionaries.GetHCDDateTime(Data[5] + "." + Data[1]);
-        if (QRainFlood_End_Date.Year != 3000 && QRainFlood_End_Date.Year != YearCode.Value)
+        if (QRainFlood_End_Date.Year != DateManipulator.FakeYear && QRainFlood_End_Date.Year != YearCode.Value)
           QRainFlood_End_Date = new DateTime(YearCode.Value, QRainFlood_End_Date.Month, QRainFlood_End_Date.Day);
         int ExistingDataSerieIndex = GetDataSerieIndexByYear(YearCode.Value);
         if (ExistingDataSerieIndex == -1)
@@ -1503,10 +1503,10 @@ namespace Zenravo.HydroMaster
         string UserString2 = Data[22];
         string UserString3 = Data[23];
         DateTime YearMaxLevel_Date = HydroDictionaries.GetHCDDateTime(Data[24]);
-        if (YearMaxLevel_Date.Year != 3000 && YearMaxLevel_Date.Year != YearCode.Value) //нормализуем дату, если это возможно
+        if (YearMaxLevel_Date.Year != DateManipulator.FakeYear && YearMaxLevel_Date.Year != YearCode.Value) //нормализуем дату, если это возможно
           YearMaxLevel_Date = new DateTime(YearCode.Value, YearMaxLevel_Date.Month, YearMaxLevel_Date.Day);
         DateTime SpringFloodLevelMax_Date = HydroDictionaries.GetHCDDateTime(Data[25]);
-        if (SpringFloodLevelMax_Date.Year != 3000 && SpringFloodLevelMax_Date.Year != YearCode.Value) //нормализуем дату, если это возможно
+        if (SpringFloodLevelMax_Date.Year != DateManipulator.FakeYear && SpringFloodLevelMax_Date.Year != YearCode.Value) //нормализуем дату, если это возможно
           SpringFloodLevelMax_Date = new DateTime(YearCode.Value, SpringFloodLevelMax_Date.Month, SpringFloodLevelMax_Date.Day);
         int ExistingDataSerieIndex = GetDataSerieIndexByYear(YearCode.Value);
         if (ExistingDataSerieIndex == -1)
