@@ -469,9 +469,9 @@ namespace Zenravo.HydroMaster
             return Result;
         }
         /// <summary>
-        /// Splits the sorted years so that half 1 ends at the first index i where the years left
-        /// from i on number no more than i. For 6 years, i=3, so half 1 has 4 years and half 2 has
-        /// 2.
+        /// Splits the sorted years so that half 2 starts at the first index i where the years left
+        /// from i on number no more than i. For 6 years, i=3, so each half has 3 years; for 5,
+        /// half 1 has 3 and half 2 has 2.
         /// </summary>
         public void DefaultDivide()
         {
@@ -503,8 +503,8 @@ namespace Zenravo.HydroMaster
                 {
                     if (UsedYears.Count - i <= i)
                     {
-                        Half1EndYear = UsedYears[i];
-                        Half2StartYear = UsedYears[i + 1];
+                        Half1EndYear = UsedYears[i - 1];
+                        Half2StartYear = UsedYears[i];
                         i = UsedYears.Count;
                     }
                 }

@@ -102,6 +102,14 @@ namespace HydroMaster.Tests
             var db = new HydroDataBase();
             db.Posts.Add(target);
             Assert.Contains(db.ExportToHCD(false, false, false, true, 1900, 2100), l => l.StartsWith("10001;301;2006;118.25;"));
+
+            // The dialog splits the measured and restored years into two halves for the Fisher test.
+            HydroDataLine combined = Post("10001", 2000, y.Append(restored).ToArray()).GetSpecifiedHydroDataLine(0);
+            combined.Calc();
+            combined.DefaultDivide();
+            Assert.Equal((2000, 2003, 2004, 2006), (combined.Half1StartYear, combined.Half1EndYear, combined.Half2StartYear, combined.Half2EndYear));
+            double Variance(IEnumerable<double> v) => v.Sum(u => (u - v.Average()) * (u - v.Average())) / (v.Count() - 1);
+            Assert.Equal(Variance(new[] { y[4], y[5], restored }) / Variance(y.Take(4)), combined.FisherCoefficient(), 10);
         }
 
         [Fact]
