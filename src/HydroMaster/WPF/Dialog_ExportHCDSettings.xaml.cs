@@ -114,10 +114,7 @@ namespace Zenravo.HydroMaster.WPF
         #endregion
         #region UI controls
         private InputTextBox itbStartYear = new InputTextBox(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_StartYear), "1900", 100);
-        /// <summary>
-        /// This field uses the start-year caption too, so both fields show the same label.
-        /// </summary>
-        private InputTextBox itbFinishYear = new InputTextBox(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_StartYear), "2025", 100);
+        private InputTextBox itbFinishYear = new InputTextBox(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_FinishYear), "2025", 100);
         private FramedRadioButton frbPost = new FramedRadioButton(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_PostHeader), new string[] { Resource.Text(Resource.Key.Dialog_ExportHCDSettings_AllPosts), Resource.Text(Resource.Key.Dialog_ExportHCDSettings_SelectedPosts) }, 0, "Posts", true);
         private FramedRadioButton frbRiver = new FramedRadioButton(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_RiverHeader), new string[] { Resource.Text(Resource.Key.Dialog_ExportHCDSettings_AllRivers), Resource.Text(Resource.Key.Dialog_ExportHCDSettings_SelectedRivers), Resource.Text(Resource.Key.Dialog_ExportHCDSettings_DependentRivers) }, 0, "Rivers", true);
         private FramedRadioButton frbYear = new FramedRadioButton(Resource.Text(Resource.Key.Dialog_ExportHCDSettings_YearHeader), new string[] { Resource.Text(Resource.Key.Dialog_ExportHCDSettings_AllYears), Resource.Text(Resource.Key.Dialog_ExportHCDSettings_SelectedYears) }, 0, "Years", true);
